@@ -415,11 +415,11 @@ namespace DORLELIO.ProjectorManagerEngine
                 m_ProjectorGroupList.Add(disconnectGroup);
 
                 //For generate group name which warning group display
-                ProjectorGroup warningGroup = new ProjectorGroup(DefaultGroupID.WARNING, Resources.WARNING, TargetTypeEnum.WARNING);
+                ProjectorGroup warningGroup = new ProjectorGroup(DefaultGroupID.WARNING, Resources.WARNING, TargetTypeEnum.ERROR);
                 m_ProjectorGroupList.Add(warningGroup);
 
                 //For generate group name which replacelamp group display
-                ProjectorGroup replacelampGroup = new ProjectorGroup(DefaultGroupID.REPLACELAMP, Resources.REPLACELAMP, TargetTypeEnum.REPLACELAMP);
+                ProjectorGroup replacelampGroup = new ProjectorGroup(DefaultGroupID.REPLACELAMP, Resources.REPLACELAMP, TargetTypeEnum.REPLACE);
                 m_ProjectorGroupList.Add(replacelampGroup);
 
                 m_logger.Info("End");

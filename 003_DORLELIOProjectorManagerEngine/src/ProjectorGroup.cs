@@ -88,9 +88,9 @@ namespace DORLELIO.ProjectorManagerEngine
       this.m_GroupID = -1;
       this.m_GroupName = string.Empty;
       // A new group starts as a basic group with an enabled, empty ID list.
-      this.m_GroupType = GroupTypeEnum.BasicGroup;
+      this.m_GroupType = GroupTypeEnum.USER;
       //Initialize member variables prepared in advance 
-      this.m_IdCondition = new SmartGroupCondition(true, TargetTypeEnum.ID);
+      this.m_IdCondition = new SmartGroupCondition(true, TargetTypeEnum.PROJECTORID);
 
       //Initialize the smart conditions
       InitSmartGroupCondition();
@@ -180,7 +180,7 @@ namespace DORLELIO.ProjectorManagerEngine
       this.m_GroupName = name;
 
       //Create a group type tag
-      this.m_GroupType = GroupTypeEnum.DefaultGroup;
+      this.m_GroupType = GroupTypeEnum.DEFAULT;
 
       //Create an intelligent group conditional list only for default groups  
       this.m_SmartGroupConditionList = new List<SmartGroupCondition>();
@@ -216,7 +216,7 @@ namespace DORLELIO.ProjectorManagerEngine
         List<ProjectorInfo> retList = new List<ProjectorInfo>();
 
         //Get group type of itself 
-        if(this.m_GroupType == GroupTypeEnum.BasicGroup)
+        if(this.m_GroupType == GroupTypeEnum.USER)
         {
           //If you are a basic group, it will return as you acknowledge the compliance of the ID column 
           foreach(ProjectorInfo tem in allList)
@@ -270,7 +270,7 @@ namespace DORLELIO.ProjectorManagerEngine
           }
 
           //When it is an intelligent group .
-          if(this.m_GroupType == GroupTypeEnum.SmartGroup)
+          if(this.m_GroupType == GroupTypeEnum.SMART)
           {   //Clear the projector ID list of ID condition and reset it .
             // A smart group writes its current result into the ID list on every call. If the group
             // later falls back to a basic group, the ID condition is enabled again and holds the
@@ -341,7 +341,7 @@ namespace DORLELIO.ProjectorManagerEngine
 
         // A default group is never reported as smart, even though its default condition is
         // enabled.
-        if(ret != GroupTypeEnum.DefaultGroup)
+        if(ret != GroupTypeEnum.DEFAULT)
         {
           //If at least one smart group condition is valid, 
           //Just write the intelligent group to the member variable . 
@@ -349,7 +349,7 @@ namespace DORLELIO.ProjectorManagerEngine
           {
             if(tem.Enable)
             {
-              ret = GroupTypeEnum.SmartGroup;
+              ret = GroupTypeEnum.SMART;
               break;
             }
           }
@@ -383,7 +383,7 @@ namespace DORLELIO.ProjectorManagerEngine
         CmnFunc.ThrowIfNullParam(projectorID);
 
         //Judges whether the group is a basic group 
-        if(GetGroupTypeEnum() != GroupTypeEnum.BasicGroup)
+        if(GetGroupTypeEnum() != GroupTypeEnum.USER)
         {
           //When this method is called to other than a basic group 
           this.m_logger.Error(ER.ER022101);
@@ -448,14 +448,14 @@ namespace DORLELIO.ProjectorManagerEngine
 
         // DeleteProjectorInfo works only for a basic group and for the default group targeting all
         // projectors. Smart groups and other default groups throw.
-        if(type == GroupTypeEnum.BasicGroup)
+        if(type == GroupTypeEnum.USER)
         {
           //Basic group processing 
           //Remove the projector ID from the ID list
           ret = this.m_IdCondition.CompareValueList.Remove(projectorID);
         }
-        else if((type == GroupTypeEnum.DefaultGroup)
-             && (this.m_DefaultCondition.TargetType == TargetTypeEnum.All))
+        else if((type == GroupTypeEnum.DEFAULT)
+             && (this.m_DefaultCondition.TargetType == TargetTypeEnum.ALL))
         {
           //For the default group of all projectors, the projector information itself is deleted 
           using(ProjectorInfoManager proInfoMgr = ProjectorInfoManager.GetProInfoManager())
@@ -689,10 +689,10 @@ namespace DORLELIO.ProjectorManagerEngine
         this.m_LampStatusCondition.CompareValueList.Clear();
 
         //Updated lamp status 
-        if(lampstatus == LampStatusEnum.TOF_Caution)
+        if(lampstatus == LampStatusEnum.OBTORREPLACE)
         {
-          this.m_LampStatusCondition.CompareValueList.Add(LampStatusEnum.Longtime);
-          this.m_LampStatusCondition.CompareValueList.Add(LampStatusEnum.Cooling);
+          this.m_LampStatusCondition.CompareValueList.Add(LampStatusEnum.OBTAIN);
+          this.m_LampStatusCondition.CompareValueList.Add(LampStatusEnum.REPLACE);
         }
         else
         {
@@ -723,7 +723,7 @@ namespace DORLELIO.ProjectorManagerEngine
         CmnFunc.ThrowIfDefaultGroup(this.m_GroupType);
 
         // Throw exception if setting is made without setting the comparison type 
-        if(this.m_LampTimeCondition.CompareType == CompareTypeEnum.NoCompair)
+        if(this.m_LampTimeCondition.CompareType == CompareTypeEnum.NONE)
         {
           this.m_logger.Error(ER.ER022104);
           throw new System.InvalidOperationException();
@@ -762,8 +762,8 @@ namespace DORLELIO.ProjectorManagerEngine
         //Check that it is not a default group 
         CmnFunc.ThrowIfDefaultGroup(this.m_GroupType);
 
-        // It will be an error when the comparison target and the value are not designated CompareTypeEnum.NoCompair
-        if(compareType == CompareTypeEnum.NoCompair)
+        // It will be an error when the comparison target and the value are not designated CompareTypeEnum.NONE
+        if(compareType == CompareTypeEnum.NONE)
         {
           this.m_logger.Error(ER.ER022105);
           throw new System.ArgumentException();
@@ -812,10 +812,10 @@ namespace DORLELIO.ProjectorManagerEngine
         this.m_FilterStatusCondition.CompareValueList.Clear();
 
         //Updated Filter Status 
-        if(filterstatus == FilterStatusEnum.Caution_Expired)
+        if(filterstatus == FilterStatusEnum.CLEANORREPLACE)
         {
-          this.m_FilterStatusCondition.CompareValueList.Add(FilterStatusEnum.lifecaution);
-          this.m_FilterStatusCondition.CompareValueList.Add(FilterStatusEnum.filterExpired);
+          this.m_FilterStatusCondition.CompareValueList.Add(FilterStatusEnum.CLEANING);
+          this.m_FilterStatusCondition.CompareValueList.Add(FilterStatusEnum.REPLACE);
         }
         else
         {
@@ -847,7 +847,7 @@ namespace DORLELIO.ProjectorManagerEngine
         CmnFunc.ThrowIfDefaultGroup(this.m_GroupType);
 
         // An exception will be thrown if setting is made without setting the comparison type 
-        if(this.m_FilterTimeCondition.CompareType == CompareTypeEnum.NoCompair)
+        if(this.m_FilterTimeCondition.CompareType == CompareTypeEnum.NONE)
         {
           this.m_logger.Error(ER.ER022106);
           throw new System.InvalidOperationException();
@@ -886,8 +886,8 @@ namespace DORLELIO.ProjectorManagerEngine
         //Check that it is not a default group 
         CmnFunc.ThrowIfDefaultGroup(this.m_GroupType);
 
-        // When CompareTypeEnum.NoCompair is specified as the comparison target and the value of , it becomes an error 
-        if(compareType == CompareTypeEnum.NoCompair)
+        // When CompareTypeEnum.NONE is specified as the comparison target and the value of , it becomes an error 
+        if(compareType == CompareTypeEnum.NONE)
         {
           this.m_logger.Error(ER.ER022107);
           throw new System.ArgumentException();
@@ -1278,7 +1278,7 @@ namespace DORLELIO.ProjectorManagerEngine
           // that single value instead of the first stored state.
           if(2 == this.m_LampStatusCondition.CompareValueList.Count)
           {
-            ret = LampStatusEnum.TOF_Caution;
+            ret = LampStatusEnum.OBTORREPLACE;
           }
           else
           {
@@ -1443,7 +1443,7 @@ namespace DORLELIO.ProjectorManagerEngine
           // reported as that value.
           if(2 == this.m_FilterStatusCondition.CompareValueList.Count)
           {
-            ret = FilterStatusEnum.Caution_Expired;
+            ret = FilterStatusEnum.CLEANORREPLACE;
           }
           else
           {
@@ -1609,15 +1609,15 @@ namespace DORLELIO.ProjectorManagerEngine
 
 
         //Initialize member variables prepared in advance 
-        this.m_ProjectorNameCondition = new SmartGroupCondition(false, TargetTypeEnum.ProjectorName);
-        this.m_ProductNameCondition = new SmartGroupCondition(false, TargetTypeEnum.ProductName);
-        this.m_PlaceCondition = new SmartGroupCondition(false, TargetTypeEnum.Place);
-        this.m_StatusCondition = new SmartGroupCondition(false, TargetTypeEnum.Status);
-        this.m_ErrorTypeCondition = new SmartGroupCondition(false, TargetTypeEnum.ErrorType);
-        this.m_LampStatusCondition = new SmartGroupCondition(false, TargetTypeEnum.LampStatus);
-        this.m_LampTimeCondition = new SmartGroupCondition(false, TargetTypeEnum.LampTime);
-        this.m_FilterStatusCondition = new SmartGroupCondition(false, TargetTypeEnum.FilterStatus);
-        this.m_FilterTimeCondition = new SmartGroupCondition(false, TargetTypeEnum.FilterTime);
+        this.m_ProjectorNameCondition = new SmartGroupCondition(false, TargetTypeEnum.PROJECTORNAME);
+        this.m_ProductNameCondition = new SmartGroupCondition(false, TargetTypeEnum.PRODUCTNAME);
+        this.m_PlaceCondition = new SmartGroupCondition(false, TargetTypeEnum.PLACE);
+        this.m_StatusCondition = new SmartGroupCondition(false, TargetTypeEnum.STATUS);
+        this.m_ErrorTypeCondition = new SmartGroupCondition(false, TargetTypeEnum.ERRORTYPE);
+        this.m_LampStatusCondition = new SmartGroupCondition(false, TargetTypeEnum.LAMP);
+        this.m_LampTimeCondition = new SmartGroupCondition(false, TargetTypeEnum.LAMPTIME);
+        this.m_FilterStatusCondition = new SmartGroupCondition(false, TargetTypeEnum.AIRFILTER);
+        this.m_FilterTimeCondition = new SmartGroupCondition(false, TargetTypeEnum.FILTERTIME);
 
 
         //Generation of intelligent group condition list
@@ -1665,7 +1665,7 @@ namespace DORLELIO.ProjectorManagerEngine
         // The type is read before any change, because the fallback and the ID clearing below
         // depend on the type the group had on entry, not on the type computed in this call.
         GroupTypeEnum groupType = this.m_GroupType;
-        GroupTypeEnum conditionType = GroupTypeEnum.BasicGroup;
+        GroupTypeEnum conditionType = GroupTypeEnum.USER;
 
         //Check that it is not a default group .
         CmnFunc.ThrowIfDefaultGroup(groupType);
@@ -1674,13 +1674,13 @@ namespace DORLELIO.ProjectorManagerEngine
         {
           //Validate Condition 
           condition.Enable = true;
-          conditionType = GroupTypeEnum.SmartGroup;
+          conditionType = GroupTypeEnum.SMART;
 
           // A basic group turning smart loses its hand-picked IDs here. The ID list is emptied and
           // disabled, so the members chosen through AddProjectorInfo are not kept once any rule is
           // enabled.
-          if((groupType == GroupTypeEnum.BasicGroup) &&
-              (conditionType == GroupTypeEnum.SmartGroup))
+          if((groupType == GroupTypeEnum.USER) &&
+              (conditionType == GroupTypeEnum.SMART))
           {
             this.m_IdCondition.Enable = false;
             this.m_IdCondition.CompareValueList.Clear();
@@ -1697,12 +1697,12 @@ namespace DORLELIO.ProjectorManagerEngine
             if((tem.Enable) &&
                 (tem.TargetType != condition.TargetType))
             {
-              conditionType = GroupTypeEnum.SmartGroup;
+              conditionType = GroupTypeEnum.SMART;
             }
           }
 
-          if((groupType == GroupTypeEnum.SmartGroup) &&
-              (conditionType == GroupTypeEnum.BasicGroup))
+          if((groupType == GroupTypeEnum.SMART) &&
+              (conditionType == GroupTypeEnum.USER))
           {
             // The ID condition is re-enabled with whatever IDs it already holds. For a group that
             // was smart, that is the snapshot taken by the last GetProjectorInfoList call, or an

@@ -479,7 +479,7 @@ namespace DORLELIO.ProjectorManagerEngine
                     if (0 == string.Compare(proInfoUpdter.ProjectorID, projectorinfoId))
                     {
                         //Verify the state that can be deleted
-                        if (StatusEnum.OFFLINE == proInfoUpdter.Status)
+                        if (StatusEnum.DISCONNECT == proInfoUpdter.Status)
                         {
                             bRet = m_ProjectorList.Remove(proInfoUpdter);
                             break;

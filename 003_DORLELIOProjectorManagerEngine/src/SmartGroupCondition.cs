@@ -82,7 +82,7 @@ namespace DORLELIO.ProjectorManagerEngine
             this.m_Enable = bEnable;
             this.m_TargetType = target;
             // 比較条件は未指定
-            this.m_CompareType = CompareTypeEnum.CompareTypeNone;
+            this.m_CompareType = CompareTypeEnum.NONE;
             // 比較対象は空のリストを作成
             this.m_CompareValueList = new List<object>();
 
@@ -133,88 +133,88 @@ namespace DORLELIO.ProjectorManagerEngine
                 switch (m_TargetType)
                 {
                     // 全てのプロジェクター
-                    case TargetTypeEnum.TargetTypeAllProjector:
+                    case TargetTypeEnum.ALL:
                         bMeet = true;
                         break;
-                    // ランプ交換時期
-                    case TargetTypeEnum.TargetTypeLampReplaceTiming:
-                        if (projecterInfo.Status == StatusEnum.Status_LampReplacementTiming)
+                    // 未使用
+                    case TargetTypeEnum.NOUSE:
+                        if (projecterInfo.Status == StatusEnum.NOUSE)
                         {
                             bMeet = true;
                         }
                         break;
-                    // 故障
-                    case TargetTypeEnum.TargetTypeFailure:
-                        if (projecterInfo.Status == StatusEnum.Status_Failure)
+                    // 切断
+                    case TargetTypeEnum.DISCONNECT:
+                        if (projecterInfo.Status == StatusEnum.DISCONNECT)
                         {
                             bMeet = true;
                         }
                         break;
                     // 点灯
-                    case TargetTypeEnum.TargetTypeLighting:
-                        if (projecterInfo.Status == StatusEnum.Status_Lighting)
+                    case TargetTypeEnum.USE:
+                        if (projecterInfo.Status == StatusEnum.USE)
                         {
                             bMeet = true;
                         }
                         break;
                     // 警告
-                    case TargetTypeEnum.TargetTypeWarning:
+                    case TargetTypeEnum.ERROR:
                         // Any error type other than None counts, regardless of which error it is.
-                        if (projecterInfo.ErrorType != ErrorTypeEnum.ErrorTypeNone)
+                        if (projecterInfo.ErrorType != ErrorTypeEnum.NONE)
                         {
                             bMeet = true;
                         }
                         break;
                     // ランプ
-                    case TargetTypeEnum.TargetTypeLamp:
+                    case TargetTypeEnum.REPLACE:
                         // Matches when either lamp needs replacement or is past its replacement
                         // time.
-                        if (projecterInfo.Lamp1Status == LampStatusEnum.LampStatus_ReplaceRequired ||
-                            projecterInfo.Lamp1Status == LampStatusEnum.LampStatus_ReplacementTimingExpired ||
-                            projecterInfo.Lamp2Status == LampStatusEnum.LampStatus_ReplaceRequired ||
-                            projecterInfo.Lamp2Status == LampStatusEnum.LampStatus_ReplacementTimingExpired)
+                        if (projecterInfo.Lamp1Status == LampStatusEnum.REPLACE ||
+                            projecterInfo.Lamp1Status == LampStatusEnum.OBTAIN ||
+                            projecterInfo.Lamp2Status == LampStatusEnum.REPLACE ||
+                            projecterInfo.Lamp2Status == LampStatusEnum.OBTAIN)
                         {
                             bMeet = true;
                         }
                         break;
                     //プロジェクターID
-                    case TargetTypeEnum.TargetTypeProjectorID:
+                    case TargetTypeEnum.PROJECTORID:
                         bMeet = CompareID(projecterInfo, bMeet);
                         break;
                     // プロジェクター名
-                    case TargetTypeEnum.TargetTypeProjectorName:
+                    case TargetTypeEnum.PROJECTORNAME:
                         bMeet = CompareProjectorName(projecterInfo, bMeet);
                         break;
                     // 製品名
-                    case TargetTypeEnum.TargetTypeProductName:
+                    case TargetTypeEnum.PRODUCTNAME:
                         bMeet = CompareProductName(projecterInfo, bMeet);
                         break;
                     // 設置場所
-                    case TargetTypeEnum.TargetTypePlace:
+                    case TargetTypeEnum.PLACE:
                         bMeet = ComparePlace(projecterInfo, bMeet);
                         break;
                     // ステータス
-                    case TargetTypeEnum.TargetTypeStatus:
+                    case TargetTypeEnum.STATUS:
                         bMeet = CompareStatus(projecterInfo, bMeet);
                         break;
                     // 警告
-                    case TargetTypeEnum.TargetTypeErrorType:
+                    case TargetTypeEnum.ERRORTYPE:
                         bMeet = CompareErrorType(projecterInfo, bMeet);
                         break;
                     // ランプステータス
-                    case TargetTypeEnum.TargetTypeLampStatus:
+                    case TargetTypeEnum.LAMP:
                         bMeet = CompareLampStatus(projecterInfo, bMeet);
                         break;
                     // ランプ使用時間
-                    case TargetTypeEnum.TargetTypeLampUseTime:
+                    case TargetTypeEnum.LAMPTIME:
                         bMeet = CompareLampTime(projecterInfo, bMeet);
                         break;
                     // エアーフィルタ
-                    case TargetTypeEnum.TargetTypeFilterStatus:
+                    case TargetTypeEnum.AIRFILTER:
                         bMeet = CompareAirFilter(projecterInfo, bMeet);
                         break;
                     // フィルタ使用時間
-                    case TargetTypeEnum.TargetTypeFilterUseTime:
+                    case TargetTypeEnum.FILTERTIME:
                         bMeet = CompareFilterTime(projecterInfo, bMeet);
                         break;
                     // Target types not listed never match.
@@ -409,16 +409,16 @@ namespace DORLELIO.ProjectorManagerEngine
                     {
                         // The value is cast to the enum, so it must be stored as
                         // ErrorTypeConditionEnum and not as its number.
-                        if ((ErrorTypeConditionEnum)m_CompareValueList[0] == ErrorTypeConditionEnum.ThereWasNotProblem)
+                        if ((ErrorTypeConditionEnum)m_CompareValueList[0] == ErrorTypeConditionEnum.NORMAL)
                         {
-                            if (projecterInfo.ErrorType == ErrorTypeEnum.ErrorTypeNone)
+                            if (projecterInfo.ErrorType == ErrorTypeEnum.NONE)
                             {
                                 bMeet = true;
                             }
                         }
                         else
                         {
-                            if (projecterInfo.ErrorType != ErrorTypeEnum.ErrorTypeNone)
+                            if (projecterInfo.ErrorType != ErrorTypeEnum.NONE)
                             {
                                 bMeet = true;
                             }
@@ -457,7 +457,7 @@ namespace DORLELIO.ProjectorManagerEngine
 
                             // Lamp 2 is ignored while it reports NotSpecified, so a single-lamp
                             // unit is judged on lamp 1 only.
-                            if (projecterInfo.Lamp2Status != LampStatusEnum.LampStatus_NotSpecified &&
+                            if (projecterInfo.Lamp2Status != LampStatusEnum.NONE &&
                                 projecterInfo.Lamp2Status == (LampStatusEnum)compareValue)
                             {
                                 bMeet = true;
@@ -506,7 +506,7 @@ namespace DORLELIO.ProjectorManagerEngine
                 {
                     // With no compare type set, or no threshold value, the lamp-time condition
                     // never matches and no error is raised.
-                    if (this.CompareType != CompareTypeEnum.CompareTypeNone)
+                    if (this.CompareType != CompareTypeEnum.NONE)
                     {
                         if (m_CompareValueList.Count > 0)
                         {
@@ -516,7 +516,7 @@ namespace DORLELIO.ProjectorManagerEngine
                             // does not match.
                             if (Int32.TryParse(m_CompareValueList[0].ToString(), out value))
                             {
-                                if (CompareType == CompareTypeEnum.CompareTypeInclude)
+                                if (CompareType == CompareTypeEnum.UPPER)
                                 {
                                     // Include means the hours reach the threshold, inclusive.
                                     // Example: threshold 1000 matches 1000 and above; Exclude
@@ -526,7 +526,7 @@ namespace DORLELIO.ProjectorManagerEngine
                                         bMeet = true;
                                     }
                                 }
-                                else if (CompareType == CompareTypeEnum.CompareTypeExclude)
+                                else if (CompareType == CompareTypeEnum.DOWNER)
                                 {
                                     if (value > lampTime1)
                                     {
@@ -602,14 +602,14 @@ namespace DORLELIO.ProjectorManagerEngine
                 {
                     // Unlike the lamp-time check, a missing compare type throws here; a threshold
                     // that does not parse simply gives no match.
-                    if (CompareType != CompareTypeEnum.CompareTypeNone)
+                    if (CompareType != CompareTypeEnum.NONE)
                     {
                         if (m_CompareValueList.Count > 0)
                         {
                             int value = 0;
                             if (Int32.TryParse(m_CompareValueList[0].ToString(), out value))
                             {
-                                if (CompareType == CompareTypeEnum.CompareTypeInclude)
+                                if (CompareType == CompareTypeEnum.UPPER)
                                 {
                                     // Threshold inclusive: with threshold 500, 500 hours matches
                                     // Include and 499 matches Exclude.
@@ -618,7 +618,7 @@ namespace DORLELIO.ProjectorManagerEngine
                                         bMeet = true;
                                     }
                                 }
-                                else if (CompareType == CompareTypeEnum.CompareTypeExclude)
+                                else if (CompareType == CompareTypeEnum.DOWNER)
                                 {
                                     if (value > filterTime)
                                     {

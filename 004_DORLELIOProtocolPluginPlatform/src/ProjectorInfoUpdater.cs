@@ -677,10 +677,10 @@ namespace DORLELIO.ProtocolPluginPlatform
             try
             {
                 // Scrub only acts after a successful MergeProjectorInfo and while the status is
-                // not NotConnected. A projector that is not connected keeps its last known details
+                // not DISCONNECT. A projector that is not connected keeps its last known details
                 // instead of being blanked. This check reads Status before the StatusFlag check
-                // further down, so the NotConnected test uses the merged status.
-                if(m_MergeFlag && this.Status != ProjectorManagerCommon.StatusEnum.NotConnected)
+                // further down, so the DISCONNECT test uses the merged status.
+                if(m_MergeFlag && this.Status != ProjectorManagerCommon.StatusEnum.DISCONNECT)
                 {
                     // A field with a false flag was not supplied by any merged report since the
                     // last ResetFlag, so it is blanked. Each blanking goes through the property
@@ -718,7 +718,7 @@ namespace DORLELIO.ProtocolPluginPlatform
                     }
                     if (!this.Lamp1StatusFlag)
                     {
-                        this.Lamp1Status = ProjectorManagerCommon.LampStatusEnum.Unknown;
+                        this.Lamp1Status = ProjectorManagerCommon.LampStatusEnum.NONE;
                     }
                     if (!this.Lamp1UseTimeTotalFlag)
                     {
@@ -738,7 +738,7 @@ namespace DORLELIO.ProtocolPluginPlatform
                     }
                     if (!this.Lamp2StatusFlag)
                     {
-                        this.Lamp2Status = ProjectorManagerCommon.LampStatusEnum.Unknown;
+                        this.Lamp2Status = ProjectorManagerCommon.LampStatusEnum.NONE;
                     }
                     if (!this.Lamp2UseTimeTotalFlag)
                     {
@@ -753,11 +753,11 @@ namespace DORLELIO.ProtocolPluginPlatform
                         this.Lamp2UseTimeQuiet = string.Empty;
                     }
                     // Runs only when StatusFlag is false. Status was already checked above to be
-                    // something other than NotConnected, so an unreported status becomes Unknown
+                    // something other than DISCONNECT, so an unreported status becomes NONE
                     // here.
                     if (!this.StatusFlag)
                     {
-                        this.Status = ProjectorManagerCommon.StatusEnum.Unknown;
+                        this.Status = ProjectorManagerCommon.StatusEnum.NONE;
                     }
                     if (!this.FilterNameFlag)
                     {
@@ -765,7 +765,7 @@ namespace DORLELIO.ProtocolPluginPlatform
                     }
                     if (!this.FilterStatusFlag)
                     {
-                        this.FilterStatus = ProjectorManagerCommon.FilterStatusEnum.Unknown;
+                        this.FilterStatus = ProjectorManagerCommon.FilterStatusEnum.NONE;
                     }
                     if (!this.FilterUseTimeFlag)
                     {
@@ -777,7 +777,7 @@ namespace DORLELIO.ProtocolPluginPlatform
                     }
                     if (!this.FanStatusFlag)
                     {
-                        this.FanStatus = ProjectorManagerCommon.FanStatusEnum.Unknown;
+                        this.FanStatus = ProjectorManagerCommon.FanStatusEnum.NONE;
                     }
                     if (!this.CoverNameFlag)
                     {
@@ -785,7 +785,7 @@ namespace DORLELIO.ProtocolPluginPlatform
                     }
                     if (!this.CoverStatusFlag)
                     {
-                        this.CoverStatus = ProjectorManagerCommon.CoverStatusEnum.Unknown;
+                        this.CoverStatus = ProjectorManagerCommon.CoverStatusEnum.NONE;
                     }
                     if (!this.ThermoSensorNameFlag)
                     {
@@ -793,7 +793,7 @@ namespace DORLELIO.ProtocolPluginPlatform
                     }
                     if (!this.ThermoSensorStatusFlag)
                     {
-                        this.ThermoSensorStatus = ProjectorManagerCommon.ThermoSensorStatusEnum.Unknown;
+                        this.ThermoSensorStatus = ProjectorManagerCommon.ThermoSensorStatusEnum.NONE;
                     }
                     if (!this.LensConnectorNameFlag)
                     {
@@ -801,7 +801,7 @@ namespace DORLELIO.ProtocolPluginPlatform
                     }
                     if (!this.LensConnectorStatusFlag)
                     {
-                        this.LensConnectorStatus =ProjectorManagerCommon. LensConnectorStatusEnum.Unknown;
+                        this.LensConnectorStatus =ProjectorManagerCommon.LensConnectorStatusEnum.NONE;
                     }
                     if (!this.TemperatureFlag)
                     {
@@ -813,7 +813,7 @@ namespace DORLELIO.ProtocolPluginPlatform
                     }
                     if (!this.ErrorTypeFlag)
                     {
-                        this.ErrorType = ProjectorManagerCommon.ErrorTypeEnum.Unknown;
+                        this.ErrorType = ProjectorManagerCommon.ErrorTypeEnum.NONE;
                     }
                     // ProjectorID, ProductName, Comment, IPAddress, PluginID and ProtocolSetting
                     // are never blanked here. Those fields keep their values even when a merge did
@@ -1107,7 +1107,7 @@ namespace DORLELIO.ProtocolPluginPlatform
                 //-ランプ(光源)1名
                 this.m_Lamp1Name = string.Empty;
                 //-ランプ(光源)1の状態
-                this.m_Lamp1Status = ProjectorManagerCommon.LampStatusEnum.Unknown;
+                this.m_Lamp1Status = ProjectorManagerCommon.LampStatusEnum.NONE;
                 //-ランプ(光源)1の使用時間(累計)
                 this.m_Lamp1UseTimeTotal = string.Empty;
                 //-ランプ(光源)1の使用時間(標準)
@@ -1117,7 +1117,7 @@ namespace DORLELIO.ProtocolPluginPlatform
                 //-ランプ(光源)2名
                 this.m_Lamp2Name = string.Empty;
                 //-ランプ(光源)2の状態
-                this.m_Lamp2Status = ProjectorManagerCommon.LampStatusEnum.Unknown;
+                this.m_Lamp2Status = ProjectorManagerCommon.LampStatusEnum.NONE;
                 //-ランプ(光源)2の使用時間(累計)
                 this.m_Lamp2UseTimeTotal = string.Empty;
                 //-ランプ(光源)2の使用時間(標準)
@@ -1125,35 +1125,35 @@ namespace DORLELIO.ProtocolPluginPlatform
                 //-ランプ(光源)2の使用時間(静音)
                 this.m_Lamp2UseTimeQuiet = string.Empty;
                 //-プロジェクタの状態
-                this.m_Status = ProjectorManagerCommon.StatusEnum.Unknown;
+                this.m_Status = ProjectorManagerCommon.StatusEnum.NONE;
                 //-フィルター・ターレット名
                 this.m_FilterName = string.Empty;
                 //-フィルター・ターレットの状態
-                this.m_FilterStatus = ProjectorManagerCommon.FilterStatusEnum.Unknown;
+                this.m_FilterStatus = ProjectorManagerCommon.FilterStatusEnum.NONE;
                 //-フィルター・ターレット使用時間
                 this.m_FilterUseTime = string.Empty;
                 //-冷却ファン名
                 this.m_FanName = string.Empty;
                 //-冷却ファンの状態
-                this.m_FanStatus = ProjectorManagerCommon.FanStatusEnum.Unknown;
+                this.m_FanStatus = ProjectorManagerCommon.FanStatusEnum.NONE;
                 //-カバー部名
                 this.m_CoverName = string.Empty;
                 //-カバー部の状態
-                this.m_CoverStatus = ProjectorManagerCommon.CoverStatusEnum.Unknown;
+                this.m_CoverStatus = ProjectorManagerCommon.CoverStatusEnum.NONE;
                 //-温度センサ名
                 this.m_ThermoSensorName = string.Empty;
                 //-温度センサの状態
-                this.m_ThermoSensorStatus = ProjectorManagerCommon.ThermoSensorStatusEnum.Unknown;
+                this.m_ThermoSensorStatus = ProjectorManagerCommon.ThermoSensorStatusEnum.NONE;
                 //-プロジェクタ本体内の温度
                 this.m_Temperature = string.Empty;
                 //-レンズアタッチメント名
                 this.m_LensConnectorName = string.Empty;
                 //-レンズアタッチメントの状態
-                this.m_LensConnectorStatus = ProjectorManagerCommon.LensConnectorStatusEnum.Unknown;
+                this.m_LensConnectorStatus = ProjectorManagerCommon.LensConnectorStatusEnum.NONE;
                 //-入力信号名
                 this.m_InputSignalName = string.Empty;
                 //-エラータイプ
-                this.m_ErrorType = ProjectorManagerCommon.ErrorTypeEnum.Unknown;
+                this.m_ErrorType = ProjectorManagerCommon.ErrorTypeEnum.NONE;
                 //-アラートコード
                 this.m_AlertCode = string.Empty;            
             }

@@ -3,10 +3,6 @@
 #if DORLELIO_DEBUG
 #endif
 
-using DORLELIO.Libraries.CSharpLogger;
-using DORLELIO.Libraries.ToolUtility.UtilityService.Interface;
-using DORLELIO.Libraries.ToolUtility.UtilityService;
-using DORLELIO.Libraries.ToolUtility.UtilityTool;
 
 namespace DORLELIO.ProtocolPluginPlatform
 {
