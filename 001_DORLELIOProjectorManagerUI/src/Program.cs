@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using DORLELIO.ProjectorManagerCommon;
-using DORLELIO.ProjectorManagerCommon.Runtime;
 using DORLELIO.ProjectorManagerEngine;
 #endregion // "End.. Imports"
 

@@ -5,7 +5,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.AccessControl;
 using DORLELIO.ProjectorManagerCommon;
 using DORLELIO.ProjectorManagerEngine;
-using DORLELIO.ProjectorProtocolPluginPlatform;
+using DORLELIO.ProtocolPluginPlatform;
 using System.Configuration;
 using DORLELIO.ProjectorManagerUI;
 
@@ -293,7 +293,7 @@ namespace DORLELIO.ProjectorManagerUI
             {
                 m_Logger.Info(CommonDefine.IN_PARAM);
 
-                if (status == ProjectorDiscovery.DiscoveryStatusEnum.NORMAL_END)
+                if (status == ProjectorDiscovery.DiscoveryStatusEnum.Complete)
                 {
                     m_Logger.Debug("<End> Discovery Projector");
                 }
@@ -318,7 +318,7 @@ namespace DORLELIO.ProjectorManagerUI
             {
                 m_Logger.Info(CommonDefine.IN_PARAM);
 
-                if (status == ProjectorDiscovery.DiscoveryStatusEnum.NORMAL_END)
+                if (status == ProjectorDiscovery.DiscoveryStatusEnum.Complete)
                 {
                     m_Logger.Debug("<End> Update Projector");
                 }

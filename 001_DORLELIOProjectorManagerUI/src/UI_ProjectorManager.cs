@@ -156,13 +156,13 @@ namespace DORLELIO.ProjectorManagerUI
 
                 switch (status)
                 {
-                    case StatusEnum.POWER_ON:
+                    case StatusEnum.USE:
                         ret = Properties.Resources.frmDetail_Status_PowerOn;
                         break;
-                    case StatusEnum.POWER_OFF:
+                    case StatusEnum.NOUSE:
                         ret = Properties.Resources.frmDetail_Status_PowerOff;
                         break;
-                    case StatusEnum.UNINITIALISED:
+                    case StatusEnum.NONE:
                         ret = Properties.Resources.frmDetail_Unknown;
                         break;
                     default:
@@ -194,31 +194,31 @@ namespace DORLELIO.ProjectorManagerUI
 
                 switch (error)
                 {
-                    case ErrorTypeEnum.E01_TEMPERATURE_ABNORMALITY:
+                    case ErrorTypeEnum.TEMPERTUREERR:
                         ret = Properties.Resources.frmDetail_Error_TemperatureAbnormality;
                         break;
-                    case ErrorTypeEnum.E02_FAULTY_LAMP:
+                    case ErrorTypeEnum.LAMPERR:
                         ret = Properties.Resources.frmDetail_Error_FaultyLamp;
                         break;
-                    case ErrorTypeEnum.E03_FAULTY_LAMPCOVER:
+                    case ErrorTypeEnum.COVERERR:
                         ret = Properties.Resources.frmDetail_Error_FaultyLampCover;
                         break;
-                    case ErrorTypeEnum.E04_FAULTY_FAN:
+                    case ErrorTypeEnum.FANERR:
                         ret = Properties.Resources.frmDetail_Error_FaultyCoolingFan;
                         break;
-                    case ErrorTypeEnum.E05_FAULTY_PSU:
+                    case ErrorTypeEnum.POWERERR:
                         ret = Properties.Resources.frmDetail_Error_FaultyPowerSupply;
                         break;
-                    case ErrorTypeEnum.E06_SYSTEM_FAILURE:
+                    case ErrorTypeEnum.SYSTEMERR:
                         ret = Properties.Resources.frmDetail_Error_SystemFailure;
                         break;
-                    case ErrorTypeEnum.E07_FAULTY_LENSCONNECTOR:
+                    case ErrorTypeEnum.LENSERR:
                         ret = Properties.Resources.frmDetail_Error_FaultyLensConnector;
                         break;
-                    case ErrorTypeEnum.E08_FAULTY_AIRFILTER:
+                    case ErrorTypeEnum.FILTERERR:
                         ret = Properties.Resources.frmDetail_Error_FaultyAirFilterUnit;
                         break;
-                    case ErrorTypeEnum.E09_OTHERS:
+                    case ErrorTypeEnum.OTHERERR:
                         // Only E09 carries the device's alert code. For example, the "other" label
                         // followed by ":" and the code. A null alertCode concatenates as nothing,
                         // leaving the label and a trailing colon.
@@ -256,16 +256,16 @@ namespace DORLELIO.ProjectorManagerUI
 
                 switch (lampStatus)
                 {
-                    case LampStatusEnum.LAMP_WARNING:
+                    case LampStatusEnum.OBTAIN:
                         ret = Properties.Resources.frmDetail_Lamp_Status_Obtain;
                         break;
-                    case LampStatusEnum.LAMP_REPLACE:
+                    case LampStatusEnum.REPLACE:
                         ret = Properties.Resources.frmDetail_Lamp_Status_Replace;
                         break;
-                    case LampStatusEnum.LAMP_LOW_BRIGHTNESS:
+                    case LampStatusEnum.ERROR:
                         ret = Properties.Resources.frmDetail_Lamp_Status_Warning;
                         break;
-                    case LampStatusEnum.LAMP_NORMAL:
+                    case LampStatusEnum.NORMAL:
                         ret = Properties.Resources.frmDetail_Lamp_Status_Normal;
                         break;
                     default:
@@ -298,16 +298,16 @@ namespace DORLELIO.ProjectorManagerUI
 
                 switch (lampStatus)
                 {
-                    case LampStatusEnum.LAMP_WARNING:
+                    case LampStatusEnum.OBTAIN:
                         ret = Properties.Resources.ToolTip_LampStatus_Obtain;
                         break;
-                    case LampStatusEnum.LAMP_REPLACE:
+                    case LampStatusEnum.REPLACE:
                         ret = Properties.Resources.ToolTip_LampStatus_Replace;
                         break;
-                    case LampStatusEnum.LAMP_LOW_BRIGHTNESS:
+                    case LampStatusEnum.ERROR:
                         ret = Properties.Resources.frmDetail_Lamp_Status_Warning;
                         break;
-                    case LampStatusEnum.LAMP_NORMAL:
+                    case LampStatusEnum.NORMAL:
                         ret = Properties.Resources.frmDetail_Lamp_Status_Normal;
                         break;
                     default:
@@ -348,17 +348,17 @@ namespace DORLELIO.ProjectorManagerUI
 
                 switch (lampStatus)
                 {
-                    case LampStatusEnum.LAMP_WARNING:
+                    case LampStatusEnum.OBTAIN:
                         bgColor = m_BgColorWarning;
                         break;                    
-                    case LampStatusEnum.LAMP_REPLACE:
+                    case LampStatusEnum.REPLACE:
                         bgColor = m_BgColorError;
                         break;                   
-                    case LampStatusEnum.LAMP_LOW_BRIGHTNESS:
+                    case LampStatusEnum.ERROR:
                         bgColor = m_BgColorError;
                         break;
-                    case LampStatusEnum.UNINITIALISED:
-                    case LampStatusEnum.LAMP_NORMAL:
+                    case LampStatusEnum.NONE:
+                    case LampStatusEnum.NORMAL:
                     default:
                         bgColor = m_BgColorNormal;
                         break;
@@ -388,16 +388,16 @@ namespace DORLELIO.ProjectorManagerUI
 
                 switch (filterStatus)
                 {
-                    case FilterStatusEnum.FILTER_CLEAN:
+                    case FilterStatusEnum.CLEANING:
                         ret = Properties.Resources.frmDetail_AirFilter_Status_Cleaning;
                         break;
-                    case FilterStatusEnum.FILTER_REPLACE:
+                    case FilterStatusEnum.REPLACE:
                         ret = Properties.Resources.frmDetail_AirFilter_Status_Replacing;
                         break;                   
-                    case FilterStatusEnum.FILTER_NORMAL:
+                    case FilterStatusEnum.NORMAL:
                         ret = Properties.Resources.frmDetail_AirFilter_Status_Normal;
                         break;
-                    case FilterStatusEnum.FILTER_WARNING:
+                    case FilterStatusEnum.ERROR:
                         ret = Properties.Resources.frmDetail_AirFilter_Status_Warning;
                         break;                   
                     default:
@@ -429,14 +429,14 @@ namespace DORLELIO.ProjectorManagerUI
 
                 switch (filterStatus)
                 {
-                    case FilterStatusEnum.FILTER_CLEAN:
+                    case FilterStatusEnum.CLEANING:
                         ret = Properties.Resources.ToolTip_FilterStatus_Cleaning;
                         break;
-                    case FilterStatusEnum.FILTER_REPLACE:
+                    case FilterStatusEnum.REPLACE:
                         ret = Properties.Resources.ToolTip_FilterStatus_Replace;
                         break;
-                    case FilterStatusEnum.FILTER_WARNING:
-                    case FilterStatusEnum.FILTER_NORMAL:
+                    case FilterStatusEnum.ERROR:
+                    case FilterStatusEnum.NORMAL:
                         ret = Properties.Resources.frmDetail_AirFilter_Status_Normal;
                         break;                    
                     default:
@@ -469,16 +469,16 @@ namespace DORLELIO.ProjectorManagerUI
 
                 switch (filterStatus)
                 {
-                    case FilterStatusEnum.FILTER_CLEAN:
+                    case FilterStatusEnum.CLEANING:
                         bgColor = m_BgColorWarning;
                         break;
-                    case FilterStatusEnum.FILTER_REPLACE:
+                    case FilterStatusEnum.REPLACE:
                         bgColor = m_BgColorError;
                         break;                   
-                    case FilterStatusEnum.FILTER_WARNING:
+                    case FilterStatusEnum.ERROR:
                         bgColor = m_BgColorError;
                         break;
-                    case FilterStatusEnum.UNINITIALISED:
+                    case FilterStatusEnum.NONE:
                     default:
                         bgColor = m_BgColorNormal;
                         break;
@@ -508,10 +508,10 @@ namespace DORLELIO.ProjectorManagerUI
 
                 switch (fanStatus)
                 {
-                    case FanStatusEnum.FAN_WARNING:
+                    case FanStatusEnum.ERROR:
                         ret = Properties.Resources.frmDetail_CoolingFan_Status_Warning;
                         break;
-                    case FanStatusEnum.FAN_NORMAL:
+                    case FanStatusEnum.NORMAL:
                         ret = Properties.Resources.frmDetail_CoolingFan_Status_Normal;
                         break;
                     default:
@@ -543,11 +543,11 @@ namespace DORLELIO.ProjectorManagerUI
 
                 switch (fanStatus)
                 {
-                    case FanStatusEnum.FAN_WARNING:
+                    case FanStatusEnum.ERROR:
                         bgColor = m_BgColorError;
                         break;
-                    case FanStatusEnum.UNINITIALISED:
-                    case FanStatusEnum.FAN_NORMAL:
+                    case FanStatusEnum.NONE:
+                    case FanStatusEnum.NORMAL:
                     default:
                         bgColor = m_BgColorNormal;
                         break;
@@ -577,10 +577,10 @@ namespace DORLELIO.ProjectorManagerUI
 
                 switch (coverStatus)
                 {
-                    case CoverStatusEnum.COVER_WARNING:
+                    case CoverStatusEnum.ERROR:
                         ret = Properties.Resources.frmDetail_CoolingFan_Status_Warning;
                         break;
-                    case CoverStatusEnum.COVER_NORMAL:
+                    case CoverStatusEnum.NORMAL:
                         ret = Properties.Resources.frmDetail_CoolingFan_Status_Normal;
                         break;
                     default:
@@ -612,11 +612,11 @@ namespace DORLELIO.ProjectorManagerUI
 
                 switch (coverStatus)
                 {
-                    case CoverStatusEnum.COVER_WARNING:
+                    case CoverStatusEnum.ERROR:
                         bgColor = m_BgColorError;
                         break;
-                    case CoverStatusEnum.UNINITIALISED:
-                    case CoverStatusEnum.COVER_NORMAL:
+                    case CoverStatusEnum.NONE:
+                    case CoverStatusEnum.NORMAL:
                     default:
                         bgColor = m_BgColorNormal;
                         break;
@@ -645,10 +645,10 @@ namespace DORLELIO.ProjectorManagerUI
 
                 switch (thermoSensorStatus)
                 {
-                    case ThermoSensorStatusEnum.SENSOR_WARNING:
+                    case ThermoSensorStatusEnum.ERROR:
                         ret = Properties.Resources.frmDetail_CoolingFan_Status_Warning;
                         break;
-                    case ThermoSensorStatusEnum.SENSOR_NORMAL:
+                    case ThermoSensorStatusEnum.NORMAL:
                         ret = Properties.Resources.frmDetail_CoolingFan_Status_Normal;
                         break;
                     default:
@@ -680,11 +680,11 @@ namespace DORLELIO.ProjectorManagerUI
 
                 switch (thermoSensorStatus)
                 {
-                    case ThermoSensorStatusEnum.SENSOR_WARNING:
+                    case ThermoSensorStatusEnum.ERROR:
                         bgColor = m_BgColorError;
                         break;
-                    case ThermoSensorStatusEnum.UNINITIALISED:
-                    case ThermoSensorStatusEnum.SENSOR_NORMAL:
+                    case ThermoSensorStatusEnum.NONE:
+                    case ThermoSensorStatusEnum.NORMAL:
                     default:
                         bgColor = m_BgColorNormal;
                         break;
@@ -714,10 +714,10 @@ namespace DORLELIO.ProjectorManagerUI
 
                 switch (lensConnectorStatus)
                 {
-                    case LensConnectorStatusEnum.CONNECTOR_WARNING:
+                    case LensConnectorStatusEnum.ERROR:
                         ret = Properties.Resources.frmDetail_CoolingFan_Status_Warning;
                         break;
-                    case LensConnectorStatusEnum.CONNECTOR_NORMAL:
+                    case LensConnectorStatusEnum.NORMAL:
                         ret = Properties.Resources.frmDetail_CoolingFan_Status_Normal;
                         break;
                     default:
@@ -749,11 +749,11 @@ namespace DORLELIO.ProjectorManagerUI
 
                 switch (lensConnectorStatus)
                 {
-                    case LensConnectorStatusEnum.CONNECTOR_WARNING:
+                    case LensConnectorStatusEnum.ERROR:
                         bgColor = m_BgColorError;
                         break;
-                    case LensConnectorStatusEnum.UNINITIALISED:
-                    case LensConnectorStatusEnum.CONNECTOR_NORMAL:
+                    case LensConnectorStatusEnum.NONE:
+                    case LensConnectorStatusEnum.NORMAL:
                     default:
                         bgColor = m_BgColorNormal;
                         break;
@@ -787,15 +787,15 @@ namespace DORLELIO.ProjectorManagerUI
                 {
                     switch (status)
                     {
-                        case StatusEnum.POWER_ON:
+                        case StatusEnum.USE:
                             imageIndex = 2;
                             break;
-                        case StatusEnum.POWER_OFF:
+                        case StatusEnum.NOUSE:
                             imageIndex = 1;
                             break;
                         // UNKNOWN gets index 0, but any status not listed, UNINITIALISED included,
                         // falls to 4.
-                        case StatusEnum.UNKNOWN:
+                        case StatusEnum.DISCONNECT:
                             imageIndex = 0;
                             break;
                         default:

@@ -554,7 +554,7 @@ namespace DORLELIO.ProjectorManagerUI {
 					lblLocationCnt.Text = string.IsNullOrEmpty(info.Place) ? string.Empty : info.Place;
 
 					lblStatusCnt.Text = m_UI_ProjectorManager.TransferStatus(info.Status);
-					if (info.Status == ProjectorManagerCommon.StatusEnum.Projection && string.IsNullOrEmpty(info.InputSignalName) == false) {
+					if (info.Status == ProjectorManagerCommon.StatusEnum.USE && string.IsNullOrEmpty(info.InputSignalName) == false) {
 						lblStatusCnt.Text = lblStatusCnt.Text + "(" + info.InputSignalName + ")";
 					}
 
@@ -749,7 +749,7 @@ namespace DORLELIO.ProjectorManagerUI {
 				// ランプ1の表示と 取得したランプ1名が空なら、初期値にする(ランプ2，フィルタ，ファン，フィルタ，温度センサ)
 				if (string.IsNullOrEmpty(info.Lamp1Name)) {
 					// すべてが未接続(=型式の文字列が空)の場合は、初期表示名にする。
-					if ((info.Lamp2Status == ProjectorManagerCommon.LampStatusEnum.Unknown)
+					if ((info.Lamp2Status == ProjectorManagerCommon.LampStatusEnum.NONE)
 						&& (string.IsNullOrEmpty(info.Lamp2UseTimeTotalRounding))
 						&& (string.IsNullOrEmpty(info.Lamp2UseTimeDefaultRounding))
 						&& (string.IsNullOrEmpty(info.Lamp2UseTimeQuietRounding))) {
@@ -800,7 +800,7 @@ namespace DORLELIO.ProjectorManagerUI {
 		{
 			try {
 				// ランプ2と、ランプ２の（時間積算）を非表示にする
-				if ((info.Lamp2Status == ProjectorManagerCommon.LampStatusEnum.Unknown)
+				if ((info.Lamp2Status == ProjectorManagerCommon.LampStatusEnum.NONE)
 					&& (string.IsNullOrEmpty(info.Lamp2UseTimeTotalRounding))
 					&& (string.IsNullOrEmpty(info.Lamp2UseTimeDefaultRounding))
 					&& (string.IsNullOrEmpty(info.Lamp2UseTimeQuietRounding))) {
@@ -970,7 +970,7 @@ namespace DORLELIO.ProjectorManagerUI {
 			try {
 				m_Logger.Info("Begin");
 				if ((info != null)
-					&& (info.Lamp2Status == ProjectorManagerCommon.LampStatusEnum.Unknown)
+					&& (info.Lamp2Status == ProjectorManagerCommon.LampStatusEnum.NONE)
 						&& (string.IsNullOrEmpty(info.Lamp2UseTimeTotalRounding))
 						&& (string.IsNullOrEmpty(info.Lamp2UseTimeDefaultRounding))
 						&& (string.IsNullOrEmpty(info.Lamp2UseTimeQuietRounding))) {

@@ -593,8 +593,8 @@ namespace DORLELIO.ProjectorManagerUI
                 else
                 {
                     this.Text = resources.GetString("$this.Text").Substring(0, resources.GetString("$this.Text").IndexOf(','));
-                    this.cmbStatus.SelectedItem = ConvertStatusEnumToStr(StatusEnum.POWERON);
-                    this.cmbError.SelectedItem = ConvertErrEnumToStr(ErrorTypeConditionEnum.YES);
+                    this.cmbStatus.SelectedItem = ConvertStatusEnumToStr(StatusEnum.USE);
+                    this.cmbError.SelectedItem = ConvertErrEnumToStr(ErrorTypeConditionEnum.ERROR);
                     this.cmbLamp.SelectedItem = ConvertLampEnumToStr(LampStatusEnum.NORMAL);
                     this.cmbLampTimeConverted.SelectedItem = ConvertCompareTypeEnumToStr(CompareTypeEnum.UPPER);
                     this.cmbAirFilter.SelectedItem = ConvertFilterEnumToStr(FilterStatusEnum.NORMAL);
@@ -1379,13 +1379,13 @@ namespace DORLELIO.ProjectorManagerUI
                 // error and closes the form.
                 switch (enumdata)
                 {
-                    case StatusEnum.DISCONNECTED:
+                    case StatusEnum.DISCONNECT:
                         strData = Properties.Resources.frmGroupSetting_cmbStatus_Disconnect;
                         break;
-                    case StatusEnum.POWERON:
+                    case StatusEnum.USE:
                         strData = Properties.Resources.frmGroupSetting_cmbStatus_PowerOn;
                         break;
-                    case StatusEnum.POWEROFF:
+                    case StatusEnum.NOUSE:
                         strData = Properties.Resources.frmGroupSetting_cmbStatus_PowerOff;
                         break;
                     default:
@@ -1411,10 +1411,10 @@ namespace DORLELIO.ProjectorManagerUI
 
                 switch (enumdata)
                 {
-                    case ErrorTypeConditionEnum.YES:
+                    case ErrorTypeConditionEnum.ERROR:
                         strData = Properties.Resources.frmGroupSetting_cmbWarning_Yes;
                         break;
-                    case ErrorTypeConditionEnum.NO:
+                    case ErrorTypeConditionEnum.NORMAL:
                         strData = Properties.Resources.frmGroupSetting_cmbWarning_No;
                         break;
                     default:
@@ -1443,13 +1443,13 @@ namespace DORLELIO.ProjectorManagerUI
                     case LampStatusEnum.NORMAL:
                         strData = Properties.Resources.frmGroupSetting_cmbLamp_Normal;
                         break;
-                    case LampStatusEnum.ADVISE_REPLACED:
+                    case LampStatusEnum.OBTAIN:
                         strData = Properties.Resources.frmGroupSetting_cmbLamp_Obtain;
                         break;
-                    case LampStatusEnum.FORCE_REPLACED:
+                    case LampStatusEnum.REPLACE:
                         strData = Properties.Resources.frmGroupSetting_cmbLamp_Replace;
                         break;
-                    case LampStatusEnum.ADVISE_FORCE_REPLACED:
+                    case LampStatusEnum.OBTORREPLACE:
                         strData = Properties.Resources.frmGroupSetting_cmbLamp_ObtOrReplace;
                         break;
                     case LampStatusEnum.ERROR:
@@ -1481,13 +1481,13 @@ namespace DORLELIO.ProjectorManagerUI
                     case FilterStatusEnum.NORMAL:
                         strData = Properties.Resources.frmGroupSetting_cmbFilter_Normal;
                         break;
-                    case FilterStatusEnum.ADVISE_CLEANED:
+                    case FilterStatusEnum.CLEANING:
                         strData = Properties.Resources.frmGroupSetting_cmbFilter_Cleaning;
                         break;
-                    case FilterStatusEnum.FORCE_REPLACED:
+                    case FilterStatusEnum.REPLACE:
                         strData = Properties.Resources.frmGroupSetting_cmbFilter_Replace;
                         break;
-                    case FilterStatusEnum.ADVISE_FORCE_AREPLACED:
+                    case FilterStatusEnum.CLEANORREPLACE:
                         strData = Properties.Resources.frmGroupSetting_cmbFilter_CleanOrReplace;
                         break;
                     case FilterStatusEnum.ERROR:
@@ -1548,15 +1548,15 @@ namespace DORLELIO.ProjectorManagerUI
                 // put in the list. The two must stay in step, or saving throws ArgumentException.
                 if (txt == Properties.Resources.frmGroupSetting_cmbStatus_Disconnect)
                 {
-                    enumdata = StatusEnum.DISCONNECTED;
+                    enumdata = StatusEnum.DISCONNECT;
                 }
                 else if (txt == Properties.Resources.frmGroupSetting_cmbStatus_PowerOn)
                 {
-                    enumdata = StatusEnum.POWERON;
+                    enumdata = StatusEnum.USE;
                 }
                 else if (txt == Properties.Resources.frmGroupSetting_cmbStatus_PowerOff)
                 {
-                    enumdata = StatusEnum.POWEROFF;
+                    enumdata = StatusEnum.NOUSE;
                 }
                 else
                 {
@@ -1581,14 +1581,14 @@ namespace DORLELIO.ProjectorManagerUI
             {
                 // The NO starting value is never returned. Text that matches neither entry throws,
                 // exactly as in the other converters.
-                ErrorTypeConditionEnum enumdata = ErrorTypeConditionEnum.NO;
+                ErrorTypeConditionEnum enumdata = ErrorTypeConditionEnum.NORMAL;
                 if (txt == Properties.Resources.frmGroupSetting_cmbWarning_Yes)
                 {
-                    enumdata = ErrorTypeConditionEnum.YES;
+                    enumdata = ErrorTypeConditionEnum.ERROR;
                 }
                 else if (txt == Properties.Resources.frmGroupSetting_cmbWarning_No)
                 {
-                    enumdata = ErrorTypeConditionEnum.NO;
+                    enumdata = ErrorTypeConditionEnum.NORMAL;
                 }
                 else
                 {
@@ -1617,15 +1617,15 @@ namespace DORLELIO.ProjectorManagerUI
                 }
                 else if (txt == Properties.Resources.frmGroupSetting_cmbLamp_Obtain)
                 {
-                    enumdata = LampStatusEnum.ADVISE_REPLACED;
+                    enumdata = LampStatusEnum.OBTAIN;
                 }
                 else if (txt == Properties.Resources.frmGroupSetting_cmbLamp_Replace)
                 {
-                    enumdata = LampStatusEnum.FORCE_REPLACED;
+                    enumdata = LampStatusEnum.REPLACE;
                 }
                 else if (txt == Properties.Resources.frmGroupSetting_cmbLamp_ObtOrReplace)
                 {
-                    enumdata = LampStatusEnum.ADVISE_FORCE_REPLACED;
+                    enumdata = LampStatusEnum.OBTORREPLACE;
                 }
                 else if (txt == Properties.Resources.frmGroupSetting_cmbLamp_Error)
                 {
@@ -1658,15 +1658,15 @@ namespace DORLELIO.ProjectorManagerUI
                 }
                 else if (txt == Properties.Resources.frmGroupSetting_cmbFilter_Cleaning)
                 {
-                    enumdata = FilterStatusEnum.ADVISE_CLEANED;
+                    enumdata = FilterStatusEnum.CLEANING;
                 }
                 else if (txt == Properties.Resources.frmGroupSetting_cmbFilter_Replace)
                 {
-                    enumdata = FilterStatusEnum.FORCE_REPLACED;
+                    enumdata = FilterStatusEnum.REPLACE;
                 }
                 else if (txt == Properties.Resources.frmGroupSetting_cmbFilter_CleanOrReplace)
                 {
-                    enumdata = FilterStatusEnum.ADVISE_FORCE_AREPLACED;
+                    enumdata = FilterStatusEnum.CLEANORREPLACE;
                 }
                 else if (txt == Properties.Resources.frmGroupSetting_cmbFilter_Error)
                 {
