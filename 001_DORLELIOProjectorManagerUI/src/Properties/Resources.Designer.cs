@@ -476,5 +476,269 @@ namespace DORLELIO.ProjectorManagerUI.Properties {
                 return ResourceManager.GetString("frm_Cancel_Warning", resourceCulture);
             }
         }
+        
+        internal static string frmMain_Title {
+            get {
+                return ResourceManager.GetString("frmMain_Title", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Group {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Group", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Group_New {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Group_New", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Group_Edit {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Group_Edit", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Group_Delete {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Group_Delete", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Group_Exit {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Group_Exit", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Projector {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Projector", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Projector_Information {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Projector_Information", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Projector_WebLink {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Projector_WebLink", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Projector_ProtocolSettings {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Projector_ProtocolSettings", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Projector_Delete {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Projector_Delete", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Projector_Move {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Projector_Move", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Projector_Copy {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Projector_Copy", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_View {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_View", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_View_Discovery {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_View_Discovery", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_View_Refresh {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_View_Refresh", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_View_Cancel {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_View_Cancel", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Options {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Options", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Options_PollingIntervals {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Options_PollingIntervals", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Options_DiscoverySettings {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Options_DiscoverySettings", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Help {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Help", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Help_Help {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Help_Help", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Menu_Help_About {
+            get {
+                return ResourceManager.GetString("frmMain_Menu_Help_About", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Column_Group {
+            get {
+                return ResourceManager.GetString("frmMain_Column_Group", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Column_ID {
+            get {
+                return ResourceManager.GetString("frmMain_Column_ID", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Column_Icon {
+            get {
+                return ResourceManager.GetString("frmMain_Column_Icon", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Column_Name {
+            get {
+                return ResourceManager.GetString("frmMain_Column_Name", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Column_Status {
+            get {
+                return ResourceManager.GetString("frmMain_Column_Status", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Column_Input {
+            get {
+                return ResourceManager.GetString("frmMain_Column_Input", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Column_ProductName {
+            get {
+                return ResourceManager.GetString("frmMain_Column_ProductName", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Column_Location {
+            get {
+                return ResourceManager.GetString("frmMain_Column_Location", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Column_Lamp {
+            get {
+                return ResourceManager.GetString("frmMain_Column_Lamp", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Column_AirFilter {
+            get {
+                return ResourceManager.GetString("frmMain_Column_AirFilter", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Column_IPAddress {
+            get {
+                return ResourceManager.GetString("frmMain_Column_IPAddress", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Column_Comment {
+            get {
+                return ResourceManager.GetString("frmMain_Column_Comment", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Column_WebLink {
+            get {
+                return ResourceManager.GetString("frmMain_Column_WebLink", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Delete_Connected_Error {
+            get {
+                return ResourceManager.GetString("frmMain_Delete_Connected_Error", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_Help_Text {
+            get {
+                return ResourceManager.GetString("frmMain_Help_Text", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_About_Text {
+            get {
+                return ResourceManager.GetString("frmMain_About_Text", resourceCulture);
+            }
+        }
+        
+        internal static string frmMain_About_Plugin {
+            get {
+                return ResourceManager.GetString("frmMain_About_Plugin", resourceCulture);
+            }
+        }
+        
+        internal static string frmProtocolSetting_Title {
+            get {
+                return ResourceManager.GetString("frmProtocolSetting_Title", resourceCulture);
+            }
+        }
+        
+        internal static string frmProtocolSetting_Plugin {
+            get {
+                return ResourceManager.GetString("frmProtocolSetting_Plugin", resourceCulture);
+            }
+        }
+        
+        internal static string frmProtocolSetting_OK {
+            get {
+                return ResourceManager.GetString("frmProtocolSetting_OK", resourceCulture);
+            }
+        }
+        
+        internal static string frmProtocolSetting_Cancel {
+            get {
+                return ResourceManager.GetString("frmProtocolSetting_Cancel", resourceCulture);
+            }
+        }
     }
 }
