@@ -295,7 +295,12 @@ namespace DORLELIO.ProjectorManagerUI
              * 横方向の幅を固定するのに必要な処理
             */
             string nextTrimValue = DetectedValue.TrimEnd(nextTrimChar);
-            this.Value = nextTrimValue.TrimEnd(trimChar);
+            // Setting Value repaints the cell, so it is set only when it changes.
+            string paddedValue = nextTrimValue.TrimEnd(trimChar);
+            if (!paddedValue.Equals(this.Value))
+            {
+                this.Value = paddedValue;
+            }
 
             //graphicsの状態を指定した状態に復元する
             /*
