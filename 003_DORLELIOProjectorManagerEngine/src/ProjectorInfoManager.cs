@@ -361,6 +361,8 @@ namespace DORLELIO.ProjectorManagerEngine
 
         /// <summary>
         /// プロジェクタ情報初期化
+        /// Called by nothing: on the projectors read from the saved list, ClearDetailData would also
+        /// blank the user's Comment, which has to survive a restart.
         /// </summary>
         /// <param name="inProjList">処理対象のプロジェクタリスト</param>
         internal static void InitProjectorInfoStatus(List<ProjectorInfoUpdater> inProjList)
