@@ -10,14 +10,6 @@ using Xunit;
 namespace DORLELIO.ProjectorManager.Tests
 {
     /// <summary>
-    /// Tests that start the program's engine run one at a time: the engine is a process-wide singleton.
-    /// </summary>
-    [CollectionDefinition("Engine", DisableParallelization = true)]
-    public class EngineCollection
-    {
-    }
-
-    /// <summary>
     /// Starts the main window as Program does and drives it as a user would.
     /// </summary>
     internal static class UiHarness
