@@ -143,8 +143,8 @@ namespace DORLELIO.ProjectorManagerUI
         }
 
         /// <summary>
-        /// Only POWER_ON, POWER_OFF and UNINITIALISED have their own labels. Every other status,
-        /// including UNKNOWN, is shown as disconnected.
+        /// Only USE, NOUSE and NONE have their own labels. Every other status,
+        /// including DISCONNECT, is shown as disconnected.
         /// </summary>
         public string TransferStatus(StatusEnum status)
         {
@@ -243,7 +243,7 @@ namespace DORLELIO.ProjectorManagerUI
         }
 
         /// <summary>
-        /// Label text for the lamp column. LAMP_WARNING and LAMP_LOW_BRIGHTNESS use resources whose
+        /// Label text for the lamp column. OBTAIN and ERROR use resources whose
         /// names don't match the enum names, so edit the resources with care.
         /// </summary>
         public string TransferLampStatus(LampStatusEnum lampStatus)
@@ -284,7 +284,7 @@ namespace DORLELIO.ProjectorManagerUI
         }
 
         /// <summary>
-        /// Tooltip text for the lamp. Only LAMP_WARNING and LAMP_REPLACE have tooltip-specific
+        /// Tooltip text for the lamp. Only OBTAIN and REPLACE have tooltip-specific
         /// resources. The other states reuse the detail labels, so changing those labels also
         /// changes the tooltips.
         /// </summary>
@@ -334,8 +334,8 @@ namespace DORLELIO.ProjectorManagerUI
         private static Color m_BgColorWarning = Color.FromArgb(255, 220, 98);
         private static Color m_BgColorError = Color.FromArgb(254,180,172);
         /// <summary>
-        /// Lamp background. LAMP_REPLACE and LAMP_LOW_BRIGHTNESS both use the error colour, and
-        /// only LAMP_WARNING uses amber. UNINITIALISED and unlisted values use the normal colour,
+        /// Lamp background. REPLACE and ERROR both use the error colour, and
+        /// only OBTAIN uses amber. NONE and unlisted values use the normal colour,
         /// so the method never returns Color.Empty.
         /// </summary>
         public Color TransferLampStatusBGColor(LampStatusEnum lampStatus)
@@ -416,7 +416,7 @@ namespace DORLELIO.ProjectorManagerUI
         }
 
         /// <summary>
-        /// Filter tooltip. FILTER_WARNING shares the normal text here, although the label and
+        /// Filter tooltip. ERROR shares the normal text here, although the label and
         /// background colour treat it differently.
         /// </summary>
         public string TransferFilterStatusForToolTip(FilterStatusEnum filterStatus)
@@ -455,8 +455,8 @@ namespace DORLELIO.ProjectorManagerUI
         }        
 
         /// <summary>
-        /// Filter background. FILTER_CLEAN is amber, while FILTER_REPLACE and FILTER_WARNING use
-        /// the error colour. FILTER_NORMAL has no case of its own and takes the normal colour
+        /// Filter background. CLEANING is amber, while REPLACE and ERROR use
+        /// the error colour. NORMAL has no case of its own and takes the normal colour
         /// through the default.
         /// </summary>
         public Color TransferFilterStatusBGColor(FilterStatusEnum filterStatus)
@@ -495,7 +495,7 @@ namespace DORLELIO.ProjectorManagerUI
         }
 
         /// <summary>
-        /// Fan label. Only two states are recognised, and anything else, including UNINITIALISED,
+        /// Fan label. Only two states are recognised, and anything else, including NONE,
         /// reads as unknown.
         /// </summary>
         public string TransferFanStatus(FanStatusEnum fanStatus)
@@ -793,7 +793,7 @@ namespace DORLELIO.ProjectorManagerUI
                         case StatusEnum.NOUSE:
                             imageIndex = 1;
                             break;
-                        // UNKNOWN gets index 0, but any status not listed, UNINITIALISED included,
+                        // DISCONNECT gets index 0, but any status not listed, NONE included,
                         // falls to 4.
                         case StatusEnum.DISCONNECT:
                             imageIndex = 0;
