@@ -146,5 +146,12 @@ namespace DORLELIO.ProjectorManager.Tests
             }
             item.PerformClick();
         }
+
+        /// <summary>The message of a message box: Mono paints it, so no control holds it.</summary>
+        public static string MessageOf(Form box)
+        {
+            FieldInfo field = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            return field == null ? null : (string)field.GetValue(box);
+        }
     }
 }
