@@ -210,7 +210,8 @@ namespace DORLELIO.ProjectorManagerUI
                 foreach (DataGridViewColumn column in dgvProjector.Columns)
                 {
                     projectorHead = new ProjectorHead();
-                    projectorHead.Width = column.HeaderCell.Size.Width;
+                    // column.Width: under Mono HeaderCell.Size.Width is always 100
+                    projectorHead.Width = column.Width;
                     projectorHead.Visible = column.HeaderCell.Visible;
                     projectorHead.Sort = dgvProjector.SortedColumn == column;
 
