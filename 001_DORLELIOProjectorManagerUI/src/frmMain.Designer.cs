@@ -44,7 +44,7 @@ namespace DORLELIO.ProjectorManagerUI
             this.ctxHeader = new ContextMenuStrip(this.components);
             this.splMain = new SplitContainer();
             this.lvGroup = new MyListView();
-            this.dgvProjector = new MyDataGridView();
+            this.dgvProjector = new ProjectorGridView();
             this.imgLstGroup = new ImageList(this.components);
             this.imgLstProjector = new ImageList(this.components);
             this.tmrDiscovery = new Timer(this.components);
@@ -138,7 +138,6 @@ namespace DORLELIO.ProjectorManagerUI
             AddProjectorColumn(new DataGridViewTextBoxColumn(), Properties.Resources.frmMain_Column_IPAddress, 100, true);
             AddProjectorColumn(new DataGridViewTextBoxColumn(), Properties.Resources.frmMain_Column_Comment, 120, true);
             AddProjectorColumn(new DataGridViewTextBoxColumn(), Properties.Resources.frmMain_Column_WebLink, 120, true);
-            this.dgvProjector.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(this.dgvProjector_ColumnHeaderMouseClick);
             this.dgvProjector.CellDoubleClick += new DataGridViewCellEventHandler(this.dgvProjector_CellDoubleClick);
             this.dgvProjector.CellMouseDown += new DataGridViewCellMouseEventHandler(this.dgvProjector_CellMouseDown);
             // 

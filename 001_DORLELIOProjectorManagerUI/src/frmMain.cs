@@ -411,8 +411,18 @@ namespace DORLELIO.ProjectorManagerUI
             SetProjectorMenu(mnuProjector.DropDownItems);
         }
 
+        /// <summary>
+        /// Over the column headers ctxHeader, the show/hide menu, opens instead.
+        /// </summary>
         private void ctxProjector_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            Point point = dgvProjector.PointToClient(Cursor.Position);
+            if (dgvProjector.HitTest(point.X, point.Y).Type == DataGridViewHitTestType.ColumnHeader)
+            {
+                e.Cancel = true;
+                ctxHeader.Show(dgvProjector, point);
+                return;
+            }
             SetProjectorMenu(ctxProjector.Items);
         }
 
@@ -872,13 +882,17 @@ namespace DORLELIO.ProjectorManagerUI
         }
 
         /// <summary>
-        /// A right click on a column header opens the show/hide menu.
+        /// The projector grid: a column header sorts on a left click only, as under .NET (Mono sorts
+        /// on any button, so the right click that opens ctxHeader sorted too).
         /// </summary>
-        private void dgvProjector_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        private class ProjectorGridView : MyDataGridView
         {
-            if (e.Button == MouseButtons.Right)
+            protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
             {
-                ctxHeader.Show(dgvProjector, dgvProjector.PointToClient(Cursor.Position));
+                if (e.Button == MouseButtons.Left)
+                {
+                    base.OnColumnHeaderMouseClick(e);
+                }
             }
         }
 
