@@ -157,8 +157,8 @@ namespace DORLELIO.ProjectorManagerUI
 
                 if (dgvProjector.SortedColumn != null)
                 {
-                    if (dgvProjector.SortedColumn.HeaderCell.SortGlyphDirection ==
-                        SortOrder.Ascending)
+                    // SortOrder: Mono sets no sort glyph when sorting an empty grid (LoadHeaderList)
+                    if (dgvProjector.SortOrder == SortOrder.Ascending)
                     {
                         dgvProjector.Sort(dgvProjector.SortedColumn, ListSortDirection.Ascending);
                     }
@@ -217,7 +217,7 @@ namespace DORLELIO.ProjectorManagerUI
 
                     if (projectorHead.Sort == true)
                     {
-                        if (column.HeaderCell.SortGlyphDirection == SortOrder.Ascending)
+                        if (dgvProjector.SortOrder == SortOrder.Ascending)
                         {
                             projectorHead.ASC = true;
                         }
