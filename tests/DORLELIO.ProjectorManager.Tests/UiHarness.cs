@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DORLELIO.ProjectorManagerCommon;
 using DORLELIO.ProjectorManagerUI;
 using Xunit;
 
@@ -14,6 +17,78 @@ namespace DORLELIO.ProjectorManager.Tests
     /// </summary>
     internal static class UiHarness
     {
+        /// <summary>Starts with no saved lists and discovers the stand-in's three projectors.</summary>
+        public static frmMain StartDiscovered()
+        {
+            // a failed test leaves its window open, holding the engine
+            foreach (Form open in new List<Form>(Application.OpenForms.OfType<Form>()))
+            {
+                open.Close();
+            }
+            DeleteSavedFiles();
+            frmMain form = Start();
+            Click(form, (int)MainMenuEnum.VIEW, (int)ViewMenuEnum.DISCOVERY_PROJECTORS);
+            // the grid fills while the discovery runs: wait for its end (the item enabled again)
+            ToolStripItem discovery = Get<ToolStripMenuItem>(form, "mnuView").DropDownItems[(int)ViewMenuEnum.DISCOVERY_PROJECTORS];
+            Assert.True(WaitFor(() => discovery.Enabled && Get<DataGridView>(form, "dgvProjector").Rows.Count == 3));
+            return form;
+        }
+
+        /// <summary>Selects the group of that name in the group list (the list shows its projectors).</summary>
+        public static void SelectGroup(frmMain form, string name)
+        {
+            foreach (ListViewItem item in Get<ListView>(form, "lvGroup").Items)
+            {
+                item.Selected = item.Text == name;
+            }
+            Pump(50);
+        }
+
+        /// <summary>Selects the grid rows of these projector IDs; returns the IDs listed, in grid order.</summary>
+        public static string Select(frmMain form, params string[] ids)
+        {
+            string listed = "";
+            foreach (DataGridViewRow row in Get<DataGridView>(form, "dgvProjector").Rows)
+            {
+                string id = (string)row.Cells[(int)ProjectorHeaderEnum.ID].Value;
+                row.Selected = Array.IndexOf(ids, id) >= 0;
+                listed += (listed.Length > 0 ? "," : "") + id;
+            }
+            return listed;
+        }
+
+        /// <summary>
+        /// Closes the next dialog that opens over those open now (such as a message box over a dialog)
+        /// and returns its caption and message (Mono's message box keeps it in msgbox_text).
+        /// </summary>
+        public static Func<string> OnMessage()
+        {
+            List<Form> open = new List<Form>();
+            foreach (Form form in Application.OpenForms)
+            {
+                open.Add(form);
+            }
+            string shown = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.Modal && form.Visible && !open.Contains(form))
+                    {
+                        timer.Stop();
+                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        shown = form.Text + "\n" + (text == null ? TextOf(form) : text.GetValue(form));
+                        form.Close();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return delegate { return shown; };
+        }
+
         /// <summary>The application settings Program.Main makes before the first window.</summary>
         static UiHarness()
         {
