@@ -157,8 +157,8 @@ namespace DORLELIO.ProjectorManagerUI
 
                 if (dgvProjector.SortedColumn != null)
                 {
-                    if (dgvProjector.SortedColumn.HeaderCell.SortGlyphDirection ==
-                        SortOrder.Ascending)
+                    // SortOrder: Mono sets no sort glyph when sorting an empty grid (LoadHeaderList)
+                    if (dgvProjector.SortOrder == SortOrder.Ascending)
                     {
                         dgvProjector.Sort(dgvProjector.SortedColumn, ListSortDirection.Ascending);
                     }
@@ -210,13 +210,14 @@ namespace DORLELIO.ProjectorManagerUI
                 foreach (DataGridViewColumn column in dgvProjector.Columns)
                 {
                     projectorHead = new ProjectorHead();
-                    projectorHead.Width = column.HeaderCell.Size.Width;
+                    // column.Width: under Mono HeaderCell.Size.Width is always 100
+                    projectorHead.Width = column.Width;
                     projectorHead.Visible = column.HeaderCell.Visible;
                     projectorHead.Sort = dgvProjector.SortedColumn == column;
 
                     if (projectorHead.Sort == true)
                     {
-                        if (column.HeaderCell.SortGlyphDirection == SortOrder.Ascending)
+                        if (dgvProjector.SortOrder == SortOrder.Ascending)
                         {
                             projectorHead.ASC = true;
                         }
