@@ -32,22 +32,11 @@ namespace DORLELIO.ProjectorManager.Tests
             form.Close();
         }
 
-        /// <summary>A clean start and a discovery of the data file's three projectors (two in use).</summary>
-        private static frmMain StartAndDiscover(out DataGridView grid)
-        {
-            UiHarness.DeleteSavedFiles();
-            frmMain form = UiHarness.Start();
-            DataGridView shown = grid = UiHarness.Get<DataGridView>(form, "dgvProjector");
-            UiHarness.Click(form, (int)MainMenuEnum.VIEW, (int)ViewMenuEnum.DISCOVERY_PROJECTORS);
-            Assert.True(UiHarness.WaitFor(() => shown.Rows.Count == 3));
-            return form;
-        }
-
         [Fact]
         public void ChoosingTheInUseGroupListsOnlyItsProjectors()
         {
-            DataGridView grid;
-            frmMain form = StartAndDiscover(out grid);
+            frmMain form = UiHarness.StartDiscovered();
+            DataGridView grid = UiHarness.Get<DataGridView>(form, "dgvProjector");
             UiHarness.Get<ListView>(form, "lvGroup").Items[(int)DefaultGroupID.USE].Selected = true;
             UiHarness.Pump(100);
             Assert.Equal(2, grid.Rows.Count);
@@ -84,8 +73,8 @@ namespace DORLELIO.ProjectorManager.Tests
         [Fact]
         public void ProtocolSettingsShowTheProjectorsPlugInAndItsControl()
         {
-            DataGridView grid;
-            frmMain form = StartAndDiscover(out grid);
+            frmMain form = UiHarness.StartDiscovered();
+            DataGridView grid = UiHarness.Get<DataGridView>(form, "dgvProjector");
             grid.ClearSelection();
             grid.Rows[0].Selected = true;
             string id = (string)grid.Rows[0].Cells[0].Value;
