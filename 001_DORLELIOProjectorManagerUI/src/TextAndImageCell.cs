@@ -91,6 +91,7 @@ namespace DORLELIO.ProjectorManagerUI
             TextAndImageCell c = base.Clone() as TextAndImageCell;
             c.value1 = value1;
             c.value2 = value2;
+            c.textWidth = textWidth;
             c.image1Value = image1Value;
             c.image1Size = image1Size;
             c.image2Value = image2Value;

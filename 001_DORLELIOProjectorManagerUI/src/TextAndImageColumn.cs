@@ -76,7 +76,7 @@ namespace DORLELIO.ProjectorManagerUI
                 if (Image1 != value)
                 {
                     image1Value = value;
-                    image1Size = value.Size;
+                    image1Size = value == null ? Size.Empty : value.Size;
 
                     if (this.InheritedStyle != null)
                     {
@@ -103,7 +103,7 @@ namespace DORLELIO.ProjectorManagerUI
                 if (Image2 != value)
                 {
                     image2Value = value;
-                    image2Size = value.Size;
+                    image2Size = value == null ? Size.Empty : value.Size;
                     if (this.InheritedStyle != null)
                     {
                         Padding inheritedPadding = this.InheritedStyle.Padding;

@@ -98,6 +98,7 @@ namespace DORLELIO.ProjectorManagerUI
                 using (FileStream paramStream = new FileStream(headerListFilePath, FileMode.Open, FileAccess.Read))
                 {
                     BinaryFormatter binaryStream = new BinaryFormatter();
+                    binaryStream.Binder = new SavedDataBinder();
 
                     object decodeObj = binaryStream.Deserialize(paramStream);
 
@@ -257,7 +258,7 @@ namespace DORLELIO.ProjectorManagerUI
                         AccessControlSections.Access);
                     FileSystemAccessRule rule = new FileSystemAccessRule(
                         "Everyone",
-                        FileSystemRights.FullControl,
+                        FileSystemRights.Modify,
                         AccessControlType.Allow);
                     fileSecurity.AddAccessRule(rule);
 

@@ -360,6 +360,7 @@ namespace DORLELIO.ProjectorManagerUI
                     using (FileStream paramStream = new FileStream(intervalFilePath, FileMode.Open, FileAccess.Read))
                     {
                         BinaryFormatter binaryStream = new BinaryFormatter();
+                        binaryStream.Binder = new SavedDataBinder();
 
                         DiscoveryUpdateInterval discoveryUpdateInterval = (DiscoveryUpdateInterval)binaryStream.Deserialize(paramStream);
 
@@ -454,7 +455,7 @@ namespace DORLELIO.ProjectorManagerUI
                     // ファイルアクセス権付与
                     FileSecurity fileSecurity = new FileSecurity(Application.CommonAppDataPath, AccessControlSections.Access);
                     FileSystemAccessRule rule = new FileSystemAccessRule("Everyone",
-                                                                         FileSystemRights.FullControl,
+                                                                         FileSystemRights.Modify,
                                                                          AccessControlType.Allow);
                     fileSecurity.AddAccessRule(rule);
                     using (new FileStream(intervalFilePath,

@@ -99,6 +99,7 @@ namespace DORLELIO.ProjectorManagerUI
                     // The comment is written straight onto the ProjectorInfo held by the manager,
                     // so no separate save step follows in this method.
                     projectorInfo.Comment = comment;
+                    ret = true;
                 }
 
                 m_Logger.Info("End");

@@ -40,14 +40,13 @@ namespace DORLELIO.ProjectorManagerCommon
 
         #region Log Level Condition
         /// <summary>
-        /// Debug is logged only when the configured level equals Debug exactly, unlike the other
-        /// levels, which use a &gt;= threshold.
+        /// Debug is logged when the configured level is Debug or lower.
         /// </summary>
         public bool IsDebugEnabled
         {
             get
             {
-                return Level.Debug.Value == Config.Level.Value;
+                return (Level.Debug.Value >= Config.Level.Value) ? true : false;
             }
         }
 

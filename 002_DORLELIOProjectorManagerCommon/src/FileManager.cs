@@ -39,15 +39,15 @@ namespace DORLELIO.ProjectorManagerCommon
             {
                 if (!String.IsNullOrEmpty(Config.File))
                 {
-                    // A new file is created with a rule granting Everyone full control, so other
-                    // accounts on the machine can keep writing the same log.
+                    // A new file is created with a rule granting Everyone modify rights, so other
+                    // accounts on the machine can keep writing the same log but not change its rights.
                     if (!File.Exists(Config.File))
                     {
                         try
                         {
                             string dpath = Path.GetDirectoryName(Config.File);
                             FileSecurity fSecurity = new FileSecurity(dpath, AccessControlSections.Access);
-                            FileSystemAccessRule rule = new FileSystemAccessRule("Everyone", FileSystemRights.FullControl, AccessControlType.Allow);
+                            FileSystemAccessRule rule = new FileSystemAccessRule("Everyone", FileSystemRights.Modify, AccessControlType.Allow);
                             fSecurity.AddAccessRule(rule);
                             using (FileStream fileStream1 = new FileStream(Config.File, FileMode.Create, FileSystemRights.FullControl, FileShare.None, 8, FileOptions.None, fSecurity))
                             {
@@ -109,9 +109,9 @@ namespace DORLELIO.ProjectorManagerCommon
                         for (int i = 1; i <= Config.MaxFileNum; i++)
                         {
                             // The number goes before the extension, e.g. "app.log" with i = 3
-                            // gives "app3.log". A path with no "." makes LastIndexOf return -1 and
-                            // Substring throw.
-                            string name = Config.File.Substring(0, Config.File.LastIndexOf(".")) + Convert.ToString(i) + Config.File.Substring(Config.File.LastIndexOf("."));
+                            // gives "app3.log"; a name with no extension gets it at the end.
+                            int dot = Path.HasExtension(Config.File) ? Config.File.LastIndexOf(".") : Config.File.Length;
+                            string name = Config.File.Substring(0, dot) + Convert.ToString(i) + Config.File.Substring(dot);
                             if (!File.Exists(name))
                             {
                                 File.Move(CurrentFilePathName, name);
@@ -129,7 +129,7 @@ namespace DORLELIO.ProjectorManagerCommon
                     {
                         string dpath = Path.GetDirectoryName(CurrentFilePathName);
                         FileSecurity fSecurity = new FileSecurity(dpath, AccessControlSections.Access);
-                        FileSystemAccessRule rule = new FileSystemAccessRule("Everyone", FileSystemRights.FullControl, AccessControlType.Allow);
+                        FileSystemAccessRule rule = new FileSystemAccessRule("Everyone", FileSystemRights.Modify, AccessControlType.Allow);
                         fSecurity.AddAccessRule(rule);
                         using (FileStream fileStream1 = new FileStream(CurrentFilePathName, FileMode.Create, FileSystemRights.FullControl, FileShare.None, 8, FileOptions.None, fSecurity))
                         {
@@ -160,15 +160,17 @@ namespace DORLELIO.ProjectorManagerCommon
             {
                 lock (this)
                 {
-                    FileStream ofs = OpenFile();
-                    StreamWriter sw = new StreamWriter(ofs, Encoding.Default);
-                    // The stream opens at position 0, so seeking to the end is what makes this an
-                    // append.
-                    sw.BaseStream.Seek(0, SeekOrigin.End);
-                    sw.Write(message);
-                    sw.Flush();
-                    sw.Close();
-                    ofs.Close();
+                    using (FileStream ofs = OpenFile())
+                    using (StreamWriter sw = new StreamWriter(ofs, Encoding.Default))
+                    {
+                        // The stream opens at position 0, so seeking to the end is what makes this an
+                        // append.
+                        sw.BaseStream.Seek(0, SeekOrigin.End);
+                        sw.Write(message);
+                        sw.Flush();
+                        sw.Close();
+                        ofs.Close();
+                    }
                 }
             }
             catch

@@ -26,7 +26,7 @@ namespace DORLELIO.ProjectorManagerCommon {
 		/// <summary>
 		/// デバッグ情報を表すログレベルを表します。
 		/// </summary>
-		public static readonly Level Debug = new Level(400, "DEBUG");
+		public static readonly Level Debug = new Level(100, "DEBUG");
 
 		/// <summary>
 		/// 警告を表すログレベルを表します。
@@ -45,8 +45,7 @@ namespace DORLELIO.ProjectorManagerCommon {
 
 		/// <summary>
 		/// Levels are ordered by this value. Off at int.MaxValue lies above every level and All at
-		/// int.MinValue below every level. In the order given, Debug (400) lies above Warn (300)
-		/// and Info (200).
+		/// int.MinValue below every level; Debug (100) lies below Info (200).
 		/// </summary>
 		private readonly int m_levelValue;
 		private readonly string m_levelName;

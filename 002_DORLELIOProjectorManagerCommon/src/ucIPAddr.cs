@@ -29,11 +29,10 @@ namespace DORLELIO.ProjectorManagerCommon
         {
             set 
             {
-                // A null value throws on ToString and is swallowed here, so all four boxes keep
-                // their previous text.
+                // A null value clears all four boxes.
                 try
                 {
-                    string text = value.ToString();
+                    string text = value == null ? string.Empty : value.ToString();
                     string[] ips = text.Split('.');
                     if ( ips.GetLength(0) >= 1 )
                     {

@@ -94,6 +94,7 @@ namespace DORLELIO.ProjectorManagerEngine
                 {
 
                     BinaryFormatter deserializer = new BinaryFormatter();
+                    deserializer.Binder = new SavedDataBinder();
                     Object dest = deserializer.Deserialize(sr);
                     List<ProjectorGroup> list = (List<ProjectorGroup>)dest;
 
@@ -154,7 +155,7 @@ namespace DORLELIO.ProjectorManagerEngine
                             , AccessControlSections.Access);
 
                         FileSystemAccessRule accessRule = new FileSystemAccessRule("Everyone",
-                                                                               FileSystemRights.FullControl,
+                                                                               FileSystemRights.Modify,
                                                                                AccessControlType.Allow);
                         accessControl.AddAccessRule(accessRule);
                         using (FileStream fs = new FileStream(fileName, System.IO.FileMode.Create, FileSystemRights.FullControl,

@@ -293,6 +293,14 @@ namespace DORLELIO.ProjectorManagerEngine
                 {
                     UpdateMethod(DiscoveryStatusEnum.Error);
                 }
+                // Pending requests are polled again at the next interval, unless they were cancelled.
+                lock (this)
+                {
+                    if (m_RequestList != null && m_RequestList.Count > 0)
+                    {
+                        m_Timer.Change(m_interval, Timeout.Infinite);
+                    }
+                }
             }
         }
 
@@ -334,8 +342,16 @@ namespace DORLELIO.ProjectorManagerEngine
                             throw new ArgumentException("引数不正：キャンセルできるProjectorDiscoveryRequestではありません");
                         }
                     }
-                    // Every pending request is dropped, not just the matched one. Only the matched
-                    // request is cancelled and disposed; the others are removed without that.
+                    // Every pending request is dropped, not just the matched one, so the others are
+                    // cancelled and disposed as well.
+                    foreach (ProjectorDiscoveryRequest obj in m_RequestList)
+                    {
+                        if (!ReferenceEquals(obj, request))
+                        {
+                            obj.CancelALL();
+                            obj.Dispose();
+                        }
+                    }
                     m_RequestList.Clear();
                 }
 
@@ -377,23 +393,28 @@ namespace DORLELIO.ProjectorManagerEngine
             // Managedオブジェクトの開放
             if (disposing)
             {
-                if (m_Timer != null)
+                // Under the lock, so that a timer callback neither re-arms a disposed timer nor
+                // walks the list while it is cleared.
+                lock (this)
                 {
-                    //情報更新処理の停止
-                    m_Timer.Change(Timeout.Infinite, Timeout.Infinite);
-                    m_Timer.Dispose();
-                }
-                if (m_RequestList != null)
-                {
-                    //登録されているリクエストのキャンセル
-                    foreach (ProjectorDiscoveryRequest request in m_RequestList)
+                    if (m_Timer != null)
                     {
-                        request.CancelALL();
-                        request.Dispose();
+                        //情報更新処理の停止
+                        m_Timer.Change(Timeout.Infinite, Timeout.Infinite);
+                        m_Timer.Dispose();
                     }
-                    //リクエストリストのクリア
-                    m_RequestList.Clear();
-                    m_RequestList = null;
+                    if (m_RequestList != null)
+                    {
+                        //登録されているリクエストのキャンセル
+                        foreach (ProjectorDiscoveryRequest request in m_RequestList)
+                        {
+                            request.CancelALL();
+                            request.Dispose();
+                        }
+                        //リクエストリストのクリア
+                        m_RequestList.Clear();
+                        m_RequestList = null;
+                    }
                 }
             }
 

@@ -288,96 +288,100 @@ namespace DORLELIO.ProjectorManagerEngine
             {
                 m_logger.Info("Begin");
                 ThrowExceptionIfDisposed();
-                //途中経過リストを初期化
-                List<ProjectorInfoUpdater> list = new List<ProjectorInfoUpdater>();
-
-                //詳細情報リクエストを検索
-                List<RequestHandle> delList = new List<RequestHandle>();
-                foreach (KeyValuePair<RequestHandle, int> pair in m_ReqHandleForDitailInfo)
+                // The timeout event runs on its own timer thread and changes the same handles.
+                lock (this)
                 {
-                    // The status is read before the results are fetched. If the request completes
-                    // between the two calls, the results are collected on the next tick, and the
-                    // handle is removed only after a tick that saw it already complete.
-                    RequestStatus status = default(RequestStatus);
-                    foreach (DiscoveryPlugin controller in m_ProtocolList)
+                    //途中経過リストを初期化
+                    List<ProjectorInfoUpdater> list = new List<ProjectorInfoUpdater>();
+
+                    //詳細情報リクエストを検索
+                    List<RequestHandle> delList = new List<RequestHandle>();
+                    foreach (KeyValuePair<RequestHandle, int> pair in m_ReqHandleForDitailInfo)
                     {
-                        if (pair.Value == controller.PluginID)
+                        // The status is read before the results are fetched. If the request completes
+                        // between the two calls, the results are collected on the next tick, and the
+                        // handle is removed only after a tick that saw it already complete.
+                        RequestStatus status = default(RequestStatus);
+                        foreach (DiscoveryPlugin controller in m_ProtocolList)
                         {
-                            status = controller.GetRequestStatus(pair.Key);
-                            //途中経過を取得し途中経過リストに格納
-                            list.AddRange(controller.GetProjectorResult(pair.Key));
-                            if (status == RequestStatus.Complete || status == RequestStatus.Cancel)
+                            if (pair.Value == controller.PluginID)
                             {
-                                delList.Add(pair.Key);
-                            }
-                        }
-                    }
-                }
-
-                //完了なら削除
-                foreach (RequestHandle request in delList)
-                {
-                    m_ReqHandleForDitailInfo.Remove(request);
-                }
-
-                delList.Clear();
-                //ディスカバリリクエストを検索
-                foreach (KeyValuePair<RequestHandle, int> pair in m_ReqHandleForDiscovery)
-                {
-                    RequestStatus status = default(RequestStatus);
-                    foreach (DiscoveryPlugin controller in m_ProtocolList)
-                    {
-                        if (pair.Value == controller.PluginID)
-                        {
-                            status = controller.GetRequestStatus(pair.Key);
-
-                            List<ProjectorInfoUpdater> subList = new List<ProjectorInfoUpdater>();
-                            //途中経過を取得し途中経過リストに格納
-                            subList.AddRange(controller.GetProjectorResult(pair.Key));
-                            //途中経過リストに添加
-                            list.AddRange(subList);
-
-                            //ディスカバリに対する詳細情報取得を依頼
-                            if (list.Count != 0)
-                            {
-                                RequestHandle tmp = controller.GetDetailInfo(subList);
-                                //結果を格納
-                                if (tmp != null)
+                                status = controller.GetRequestStatus(pair.Key);
+                                //途中経過を取得し途中経過リストに格納
+                                list.AddRange(controller.GetProjectorResult(pair.Key));
+                                if (status == RequestStatus.Complete || status == RequestStatus.Cancel)
                                 {
-                                    // The new detail handle is added to the detail dictionary,
-                                    // which is not being enumerated at this point. It is then
-                                    // polled on the next tick.
-                                    m_ReqHandleForDitailInfo.Add(tmp, controller.PluginID);
+                                    delList.Add(pair.Key);
                                 }
                             }
+                        }
+                    }
 
-                            //ディスカバリが終了したら リストに追加
-                            if (status == RequestStatus.Complete || status == RequestStatus.Cancel)
+                    //完了なら削除
+                    foreach (RequestHandle request in delList)
+                    {
+                        m_ReqHandleForDitailInfo.Remove(request);
+                    }
+
+                    delList.Clear();
+                    //ディスカバリリクエストを検索
+                    foreach (KeyValuePair<RequestHandle, int> pair in m_ReqHandleForDiscovery)
+                    {
+                        RequestStatus status = default(RequestStatus);
+                        foreach (DiscoveryPlugin controller in m_ProtocolList)
+                        {
+                            if (pair.Value == controller.PluginID)
                             {
-                                delList.Add(pair.Key);
+                                status = controller.GetRequestStatus(pair.Key);
+
+                                List<ProjectorInfoUpdater> subList = new List<ProjectorInfoUpdater>();
+                                //途中経過を取得し途中経過リストに格納
+                                subList.AddRange(controller.GetProjectorResult(pair.Key));
+                                //途中経過リストに添加
+                                list.AddRange(subList);
+
+                                //ディスカバリに対する詳細情報取得を依頼
+                                if (subList.Count != 0)
+                                {
+                                    RequestHandle tmp = controller.GetDetailInfo(subList);
+                                    //結果を格納
+                                    if (tmp != null)
+                                    {
+                                        // The new detail handle is added to the detail dictionary,
+                                        // which is not being enumerated at this point. It is then
+                                        // polled on the next tick.
+                                        m_ReqHandleForDitailInfo.Add(tmp, controller.PluginID);
+                                    }
+                                }
+
+                                //ディスカバリが終了したら リストに追加
+                                if (status == RequestStatus.Complete || status == RequestStatus.Cancel)
+                                {
+                                    delList.Add(pair.Key);
+                                }
                             }
                         }
                     }
-                }
 
-                //完了なら削除
-                foreach (RequestHandle request in delList)
-                {
-                    m_ReqHandleForDiscovery.Remove(request);
-                }
+                    //完了なら削除
+                    foreach (RequestHandle request in delList)
+                    {
+                        m_ReqHandleForDiscovery.Remove(request);
+                    }
 
-                //情報取得が完了していれば完了を記録
-                if (m_ReqHandleForDitailInfo.Count == 0 && m_ReqHandleForDiscovery.Count == 0)
-                {
-                    m_CompleteFlag = true;
-                }
-                else
-                {
-                    m_CompleteFlag = false;
-                }
+                    //情報取得が完了していれば完了を記録
+                    if (m_ReqHandleForDitailInfo.Count == 0 && m_ReqHandleForDiscovery.Count == 0)
+                    {
+                        m_CompleteFlag = true;
+                    }
+                    else
+                    {
+                        m_CompleteFlag = false;
+                    }
 
-                m_logger.Info("End");
-                return list;
+                    m_logger.Info("End");
+                    return list;
+                }
             }
             catch (Exception e)
             {
@@ -397,20 +401,28 @@ namespace DORLELIO.ProjectorManagerEngine
                 m_logger.Info("Begin");
                 ThrowExceptionIfDisposed();
 
-                //詳細情報取得のタイムアウトなら
-                if (m_ALLTimeout)
+                lock (this)
                 {
-                    CancelALL();
-                }
-				//詳細情報取得の処理中なら
-                else if (m_ReqHandleForDitailInfo.Count > 0)
-                {
-                    //ディスカバリのリクエストキャンセル
-                    CancelOnlyDiscovery();
+                    //詳細情報取得のタイムアウトなら
+                    if (m_ALLTimeout)
+                    {
+                        CancelALL();
+                    }
+                    //詳細情報取得の処理中なら
+                    else if (m_ReqHandleForDitailInfo.Count > 0)
+                    {
+                        //ディスカバリのリクエストキャンセル
+                        CancelOnlyDiscovery();
 
 
-                    m_TimeoutTimer.Change(m_TimeoutInterval, Timeout.Infinite);
-                    m_ALLTimeout = true;
+                        m_TimeoutTimer.Change(m_TimeoutInterval, Timeout.Infinite);
+                        m_ALLTimeout = true;
+                    }
+                    // Only discovery is still pending, and it has timed out.
+                    else
+                    {
+                        CancelALL();
+                    }
                 }
 
                 m_logger.Info("End");

@@ -4,6 +4,7 @@ using DORLELIO.ProjectorManagerCommon;
 using System.Windows.Forms;
 using DORLELIO.ProtocolPluginPlatform;
 using System.Configuration;
+using System.Runtime.Serialization;
 
 namespace DORLELIO.ProjectorManagerEngine
 {
@@ -43,7 +44,7 @@ namespace DORLELIO.ProjectorManagerEngine
     /// </summary>
     private List<SmartGroupCondition> m_SmartGroupConditionList; //Smart group condition list
     [NonSerialized]
-    private readonly ILog m_logger 
+    private ILog m_logger 
                              = LogManager.GetLogger();
     /// <summary>
     /// Group ID property
@@ -512,7 +513,7 @@ namespace DORLELIO.ProjectorManagerEngine
         this.m_ProjectorNameCondition.CompareValueList.Clear();
 
         //Updates the name list with the specified name 
-        this.m_ProjectorNameCondition.CompareValueList.Add(names);
+        this.m_ProjectorNameCondition.CompareValueList.Add(names ?? string.Empty);
 
         this.m_logger.Info("End");
       }
@@ -551,7 +552,7 @@ namespace DORLELIO.ProjectorManagerEngine
         this.m_ProductNameCondition.CompareValueList.Clear();
 
         //Updates the product name list with the specified name 
-        this.m_ProductNameCondition.CompareValueList.Add(names);
+        this.m_ProductNameCondition.CompareValueList.Add(names ?? string.Empty);
 
         this.m_logger.Info("End");
       }
@@ -590,7 +591,7 @@ namespace DORLELIO.ProjectorManagerEngine
         this.m_PlaceCondition.CompareValueList.Clear();
 
         //Updates the place name list with the specified name 
-        this.m_PlaceCondition.CompareValueList.Add(names);
+        this.m_PlaceCondition.CompareValueList.Add(names ?? string.Empty);
 
         this.m_logger.Info("End");
       }
@@ -1729,6 +1730,15 @@ namespace DORLELIO.ProjectorManagerEngine
         this.m_logger.Error(ER.ER022038, ex);
         throw;
       }
+    }
+
+    /// <summary>
+    /// The logger is not serialized, so a deserialized group gets a new one.
+    /// </summary>
+    [OnDeserialized]
+    private void OnDeserialized(StreamingContext context)
+    {
+      this.m_logger = LogManager.GetLogger();
     }
     #endregion
 

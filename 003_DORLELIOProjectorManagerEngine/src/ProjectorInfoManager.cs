@@ -258,6 +258,7 @@ namespace DORLELIO.ProjectorManagerEngine
                 {
 
                     BinaryFormatter deserializer = new BinaryFormatter();
+                    deserializer.Binder = new SavedDataBinder();
                     Object dest = deserializer.Deserialize(sr);
                     List<ProjectorInfoUpdater> projectorList = (List<ProjectorInfoUpdater>)dest;
 
@@ -303,7 +304,7 @@ namespace DORLELIO.ProjectorManagerEngine
                         , AccessControlSections.Access);
 
                     FileSystemAccessRule accessRule = new FileSystemAccessRule("Everyone",
-                                                                           FileSystemRights.FullControl,
+                                                                           FileSystemRights.Modify,
                                                                            AccessControlType.Allow);
                     accessControl.AddAccessRule(accessRule);
                     using (FileStream fs = new FileStream(fileName, System.IO.FileMode.Create, FileSystemRights.FullControl,

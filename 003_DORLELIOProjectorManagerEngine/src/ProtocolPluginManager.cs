@@ -224,17 +224,16 @@ namespace DORLELIO.ProjectorManagerEngine
                 // プラグインファイルの場所及びパス名
                 errorCode = LocalErrorCode.ERRNO_LOADPLUGIN_FINDPATH;
                 string pluginDirPath = string.Empty;
-                // The folder setting is resolved against the current directory, not the
-                // executable's folder, so the working directory decides where plug-ins are
-                // searched.
+                // The folder setting is resolved against the program's folder, whatever the
+                // working directory.
                 string procDirFile = ConfigurationManager.AppSettings[SETTING_PLUGIN_LIST_FOLDER];
                 if (string.IsNullOrEmpty(procDirFile))
                 {
-                    pluginDirPath = Path.Combine(Directory.GetCurrentDirectory(), PLUGIN_LIST_FILE_NAME);
+                    pluginDirPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PLUGIN_LIST_FILE_NAME);
                 }
                 else
                 {
-                    pluginDirPath = Path.Combine(Directory.GetCurrentDirectory(),procDirFile);
+                    pluginDirPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,procDirFile);
                 }
 
                 if (Directory.Exists(pluginDirPath))

@@ -1,6 +1,7 @@
 using DORLELIO.ProjectorManagerCommon;
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 
 namespace DORLELIO.ProjectorManagerEngine
 {
@@ -13,7 +14,7 @@ namespace DORLELIO.ProjectorManagerEngine
         #region フィールド定義
         /// <summary>ロガー</summary>
         [NonSerialized]
-        private readonly ILog m_logger = LogManager.GetLogger();
+        private ILog m_logger = LogManager.GetLogger();
         /// <summary>有効/無効</summary>
         private bool m_Enable = false;
         /// <summary>判定対象</summary>
@@ -104,11 +105,19 @@ namespace DORLELIO.ProjectorManagerEngine
             this.m_TargetType = obj.TargetType;
             this.m_CompareType = obj.CompareType;
             CmnFunc.ThrowIfNullParam(obj.CompareValueList);
-            // The list reference is shared with the source, not copied, so adding to or clearing
-            // values on either condition changes both.
-            this.m_CompareValueList = obj.CompareValueList;
+            // The values are copied, so editing either condition leaves the other unchanged.
+            this.m_CompareValueList = new List<object>(obj.CompareValueList);
 
             m_logger.Info("End");
+        }
+
+        /// <summary>
+        /// ロガーはシリアライズされないため、復元後に取得する
+        /// </summary>
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            this.m_logger = LogManager.GetLogger();
         }
         #endregion
 

@@ -99,14 +99,18 @@ namespace DORLELIO.ProtocolPluginPlatform
             m_PluginID = PluginID;
             m_PluginName = PluginName;
             m_PluginVersion = PluginVersion;
-            // Element 0 of the command-line arguments is the path of the running executable, so
-            // the file name and version describe the host program, not the plugin assembly.
-            string strLocation = Environment.GetCommandLineArgs()[0];
+            // The file name and version describe the file of the plugin's own class. A plugin loaded
+            // from decrypted bytes has no file, so the running executable stands in for it.
+            string strLocation = GetType().Assembly.Location;
+            if (string.IsNullOrEmpty(strLocation))
+            {
+                strLocation = Environment.GetCommandLineArgs()[0];
+            }
             m_PluginFileName = System.IO.Path.GetFileName(strLocation);
             // GetVersionInfo throws FileNotFoundException if that path cannot be resolved, which
             // makes construction of every plugin fail.
             System.Diagnostics.FileVersionInfo versionInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(strLocation);
-            // FileVersion is null when the executable carries no version resource.
+            // FileVersion is null when the assembly carries no version resource.
             m_FileVersion = versionInfo.FileVersion;
         }
         #endregion

@@ -50,6 +50,7 @@ namespace DORLELIO.ProjectorManager.Tests
             typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs((int)ProjectorHeaderEnum.NAME, row) });
             Assert.Equal("Front row", CommentOf(grid, row));
+            Assert.True(UiHarness.Get<UI_ProjectorManager>(form, "m_UI_ProjectorManager").SetComment("PJ-0001", "Front row"));
 
             for (int restart = 0; restart < 2; restart++)
             {

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Reflection;
 using DORLELIO.ProjectorManagerEngine;
+using DORLELIO.ProtocolPluginPlatform;
 using Xunit;
 
 namespace DORLELIO.ProjectorManager.Tests
@@ -21,6 +23,17 @@ namespace DORLELIO.ProjectorManager.Tests
             finally
             {
                 infoManager.Dispose();
+            }
+        }
+
+        [Fact]
+        public void APlugInNamesItsOwnFile()
+        {
+            Assembly file = Assembly.LoadFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "plugin", "StandInProjectorPlugin.dll"));
+            Type main = Array.Find(file.GetTypes(), type => type.BaseType == typeof(DiscoveryPlugin));
+            using (DiscoveryPlugin plugin = (DiscoveryPlugin)Activator.CreateInstance(main))
+            {
+                Assert.Equal("StandInProjectorPlugin.dll", plugin.PluginFileName);
             }
         }
     }

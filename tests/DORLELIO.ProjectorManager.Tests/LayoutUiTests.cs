@@ -55,6 +55,16 @@ namespace DORLELIO.ProjectorManager.Tests
         }
 
         [Fact]
+        public void AColumnImageCanBeCleared()
+        {
+            TextAndImageColumn column = new TextAndImageColumn();
+            column.Image1 = column.Image2 = new Bitmap(16, 16);
+            column.Image1 = column.Image2 = null;
+            Assert.Null(column.Image1);
+            Assert.Null(column.Image2);
+        }
+
+        [Fact]
         public void HelpAndAboutShowTheirTexts()
         {
             frmMain form = UiHarness.Start();

@@ -33,6 +33,19 @@ namespace DORLELIO.ProjectorManager.Tests
         }
 
         [Fact]
+        public void AListedGridIsNotRepaintedWhileNothingChanges()
+        {
+            frmMain form = UiHarness.StartDiscovered();
+            int paints = 0;
+            UiHarness.Get<DataGridView>(form, "dgvProjector").CellPainting += delegate { paints++; };
+            UiHarness.Pump(500);
+            paints = 0;
+            UiHarness.Pump(1000);
+            Assert.Equal(0, paints);
+            form.Close();
+        }
+
+        [Fact]
         public void ChoosingTheInUseGroupListsOnlyItsProjectors()
         {
             frmMain form = UiHarness.StartDiscovered();

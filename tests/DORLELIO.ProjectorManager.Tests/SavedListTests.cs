@@ -1,3 +1,9 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Text;
+using System.Windows.Forms;
 using DORLELIO.ProjectorManagerCommon;
 using DORLELIO.ProjectorManagerEngine;
 using DORLELIO.ProtocolPluginPlatform;
@@ -37,6 +43,26 @@ namespace DORLELIO.ProjectorManager.Tests
             Assert.Equal("Lamps", lamps.GroupName);
             Assert.Equal(GroupTypeEnum.SMART, lamps.GetGroupTypeEnum());
             Assert.Equal("PJ-1,PJ-2", Ids(lamps));
+        }
+
+        [Fact]
+        public void ASavedListOfOtherTypesIsRefusedWhileItIsRead()
+        {
+            Engine.FinalizeInstance();
+            Engine.Dispose();
+            Engine = null;
+            string list = Path.Combine(Application.CommonAppDataPath, "ProjectorList.dat");
+            using (FileStream file = File.Create(list))
+            {
+                new BinaryFormatter().Serialize(file, new List<StringBuilder> { new StringBuilder("PJ-1") });
+            }
+
+            LoadProjectorListException refusal = Assert.Throws<LoadProjectorListException>(() => ProjectorInfoManager.GetProInfoManager());
+            Assert.IsType<SerializationException>(refusal.InnerException);
+            File.Delete(list);
+            Engine = ProjectorInfoManager.GetProInfoManager();
+            // the failed start counted a reference too
+            Engine.Dispose();
         }
     }
 }

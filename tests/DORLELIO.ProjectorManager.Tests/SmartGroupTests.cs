@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using DORLELIO.ProjectorManagerCommon;
 using DORLELIO.ProjectorManagerEngine;
 using Xunit;
@@ -68,6 +70,22 @@ namespace DORLELIO.ProjectorManager.Tests
             Assert.Equal(GroupTypeEnum.USER, group.GetGroupTypeEnum());
             Assert.Same(group, Engine.GroupManager.GetUserGroupList()[0]);
             Assert.Equal("PJ-2,PJ-3", Ids(group));
+        }
+
+        [Fact]
+        public void AGroupReadBackFromItsSavedFormStillSelects()
+        {
+            Discover();
+            ProjectorGroup group = new ProjectorGroup();
+            group.GroupName = "Smart";
+            group.SetPlaces(true, "Main hall");
+            using (MemoryStream saved = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(saved, group);
+                saved.Position = 0;
+                group = (ProjectorGroup)new BinaryFormatter().Deserialize(saved);
+            }
+            Assert.Equal("PJ-1", Ids(group));
         }
     }
 }
