@@ -201,41 +201,44 @@ namespace DORLELIO.ProjectorManagerEngine
                 m_logger.Info("Begin");
                 ThrowExceptionIfDisposed();
 
-                //タイムアウトイベント停止
-                m_TimeoutTimer.Change(Timeout.Infinite, Timeout.Infinite);
-
-                //詳細情報取得のリクエストキャンセル
-                foreach (KeyValuePair<RequestHandle, int> pair in m_ReqHandleForDitailInfo)
+                lock (this)
                 {
-                    foreach (DiscoveryPlugin controller in m_ProtocolList)
+                    //タイムアウトイベント停止
+                    m_TimeoutTimer.Change(Timeout.Infinite, Timeout.Infinite);
+
+                    //詳細情報取得のリクエストキャンセル
+                    foreach (KeyValuePair<RequestHandle, int> pair in m_ReqHandleForDitailInfo)
                     {
-                        if (pair.Value == controller.PluginID)
+                        foreach (DiscoveryPlugin controller in m_ProtocolList)
                         {
-                            // A handle is cancelled through every plugin whose PluginID matches.
-                            // If two plugins share an ID, each receives the cancel.
-                            controller.Cancel(pair.Key);
+                            if (pair.Value == controller.PluginID)
+                            {
+                                // A handle is cancelled through every plugin whose PluginID matches.
+                                // If two plugins share an ID, each receives the cancel.
+                                controller.Cancel(pair.Key);
+                            }
                         }
                     }
-                }
-                m_ReqHandleForDitailInfo.Clear();
+                    m_ReqHandleForDitailInfo.Clear();
 
-                //ディスカバリのリクエストキャンセル
-                foreach (KeyValuePair<RequestHandle, int> pair in m_ReqHandleForDiscovery)
-                {
-                    foreach (DiscoveryPlugin controller in m_ProtocolList)
+                    //ディスカバリのリクエストキャンセル
+                    foreach (KeyValuePair<RequestHandle, int> pair in m_ReqHandleForDiscovery)
                     {
-                        if (pair.Value == controller.PluginID)
+                        foreach (DiscoveryPlugin controller in m_ProtocolList)
                         {
-                            controller.Cancel(pair.Key);
+                            if (pair.Value == controller.PluginID)
+                            {
+                                controller.Cancel(pair.Key);
+                            }
                         }
                     }
+                    m_ReqHandleForDiscovery.Clear();
+
+                    m_CompleteFlag = true;
+
+                    //プロトコルリストのクリア
+                    m_ProtocolList.Clear();
                 }
-                m_ReqHandleForDiscovery.Clear();
-
-                m_CompleteFlag = true;
-
-                //プロトコルリストのクリア
-                m_ProtocolList.Clear();
 
                 m_logger.Info("End");
             }
