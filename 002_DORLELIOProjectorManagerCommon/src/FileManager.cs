@@ -168,8 +168,6 @@ namespace DORLELIO.ProjectorManagerCommon
                         sw.BaseStream.Seek(0, SeekOrigin.End);
                         sw.Write(message);
                         sw.Flush();
-                        sw.Close();
-                        ofs.Close();
                     }
                 }
             }

@@ -343,12 +343,11 @@ namespace DORLELIO.ProjectorManagerEngine
                         }
                     }
                     // Every pending request is dropped, not just the matched one, so the others are
-                    // cancelled and disposed as well.
+                    // disposed as well, which cancels them.
                     foreach (ProjectorDiscoveryRequest obj in m_RequestList)
                     {
                         if (!ReferenceEquals(obj, request))
                         {
-                            obj.CancelALL();
                             obj.Dispose();
                         }
                     }

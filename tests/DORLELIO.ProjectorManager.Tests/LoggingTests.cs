@@ -8,15 +8,16 @@ namespace DORLELIO.ProjectorManager.Tests
 {
     public class LoggingTests : EngineTest
     {
+        private static readonly string Log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DORLELIO.ProjectorManager.Tests.log");
+
         [Fact]
         public void EngineErrorsReachTheLogFileOfTheConfig()
         {
-            string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DORLELIO.ProjectorManager.Tests.log");
-            File.WriteAllText(log, "");
+            File.WriteAllText(Log, "");
 
             Assert.ThrowsAny<ArgumentException>(() => Engine.GroupManager.AddGroup(new ProjectorGroup()));
 
-            string text = File.ReadAllText(log);
+            string text = File.ReadAllText(Log);
             Assert.Contains("[ERROR]", text);
             Assert.Contains("21002", text);
         }
@@ -24,8 +25,7 @@ namespace DORLELIO.ProjectorManager.Tests
         [Fact]
         public void AtLevelDebugInfoAndWarnAreWrittenToo()
         {
-            string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DORLELIO.ProjectorManager.Tests.log");
-            File.WriteAllText(log, "");
+            File.WriteAllText(Log, "");
             LogConfig config = UiHarness.Get<LogConfig>(LogManager.GetLogger(), "m_config");
             try
             {
@@ -38,7 +38,7 @@ namespace DORLELIO.ProjectorManager.Tests
                 config.Level = Level.Error;
             }
 
-            string text = File.ReadAllText(log);
+            string text = File.ReadAllText(Log);
             Assert.Contains("an info", text);
             Assert.Contains("a warning", text);
         }
